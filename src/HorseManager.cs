@@ -1,0 +1,45 @@
+using UnityEngine;
+
+public class HorseManager : MonoBehaviour 
+{
+	private bool follow;
+	private Transform _position;
+
+	void OnEnable () 
+	{
+		follow=false;
+	}
+	
+	public void StartFollowing()
+	{
+		GameObject player=GameObject.FindGameObjectWithTag("Player");
+
+		// If several children carry the horse_guide tag, the last one found wins.
+		for(int k=0;k<player.transform.childCount;k++)
+		{
+			Transform tp=player.transform.GetChild(k);
+
+			if(tp.tag=="horse_guide")
+				_position=tp;
+		}
+
+		follow=true;
+	}
+
+	public void StopFollowing()
+	{
+		follow=false;
+	}
+
+	void Update () 
+	{
+
+		// Copies the guide pose every frame, so the horse rides locked to the player.
+		if(follow)
+		{
+			transform.position=_position.position;
+			transform.rotation=_position.rotation;
+		}
+
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class player_start : MonoBehaviour 
+{
+int level_no;
+array_start_pos start_positions_script;
+/// <summary>
+/// Only fields are declared here.
+/// </summary>
+public Transform[] mission_start_transform;
+}
