@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Switched on and off by other scripts; it has no behaviour of its own.
+/// </summary>
+public class enemy_movement2 : MonoBehaviour
+{
+}
