@@ -63,6 +63,9 @@ namespace UnityEngine
             physics_pairs.Clear();
         }
 
+        /// <summary>Every object of the scene, inactive ones too, in creation order.</summary>
+        public static GameObject[] objects { get { return all_objects.ToArray(); } }
+
         internal static IEnumerable<GameObject> scene_objects() { return all_objects.ToArray().Where(go => go.activeInHierarchy); }
 
         // ---- building and prefabs ----

@@ -20,6 +20,8 @@ namespace UnityEngine.UI
     public class Slider : Behaviour
     {
         public float value;
+        /// <summary>What a drag does; the host calls it.</summary>
+        public void SetValueWithoutNotify(float input) { value = input; }
     }
 }
 
