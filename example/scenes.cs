@@ -256,7 +256,7 @@ public static class scenes
             inventory item = category.AddComponent<inventory>();
             item.inventory_name = inventory_names[i];
             item.bar_image = bar.bar_image;
-            item.upgrade_prices = new[] { 0, 5, 10, 20 };
+            item.upgrade_prices = new[] { 0, 5, 5, 10 };
             item.upgrade_btn = categories.upgrade_buttons[i] = button(names[i] + "_upgrade_btn", upgrade_gun);
             item.upgrade_price_text = text(names[i] + "_price", upgrade_gun);
             categories.upgrade_price[i] = item.upgrade_price_text.gameObject;

@@ -531,13 +531,11 @@ public class InGameGUI : MonoBehaviour
 			if (level_no >= max_unlocked) {
 				total_coins *= 2;
 				max_unlocked = max_unlocked + 1;
-				PlayerPrefs.SetInt ("levels_unlocked", max_unlocked);
 			}
 			int total_coins_temp = PlayerPrefs.GetInt ("total_coins");//Get total coins...
 			total_coins_temp = total_coins_temp + total_coins;//Adding coins...
-			// This check runs after the unlock count has been raised, so a level won for the first
-			// time also passes it. Saved coins then get a random 5 to 19 in place of the computed
-			// total, and the shown total is drawn on its own.
+			// A replayed level, one below the unlock count read before the raise, gets a random 5
+			// to 19 saved in place of the computed total, and the shown total is drawn on its own.
 			if (level_no < PlayerPrefs.GetInt ("levels_unlocked")) {
 				total_coins_temp = PlayerPrefs.GetInt ("total_coins");//Get total coins...
 				total_coins_temp = total_coins_temp + Random.Range (5, 20);
@@ -547,6 +545,7 @@ public class InGameGUI : MonoBehaviour
 					total_coins = Random.Range (5, 20);
 				}
 			}
+			PlayerPrefs.SetInt ("levels_unlocked", max_unlocked);
 			
 			PlayerPrefs.SetInt ("total_coins", total_coins_temp);//Save total coins...
 			fps_camera.SendMessage ("play_mission_accomplish_sound", SendMessageOptions.DontRequireReceiver);

@@ -246,19 +246,19 @@ public class inventory : MonoBehaviour {
 
     }
     /// <summary>
-    /// upgrade is set before the coin check, so back_from_all treats even a failed purchase as an
-    /// upgrade.
+    /// upgrade is set only when the purchase goes through, so back_from_all treats a refused one
+    /// as a plain close.
     /// </summary>
     public void upgrade_pressed()
     {
         int coins_total = PlayerPrefs.GetInt("total_coins", 0);
-        upgrade = true;
         upgrade_btn.SetActive(false);
         // int.Parse throws when the price text is not a number, for example "UPGRADED", but the
         // button is hidden in that state.
         int temp = int.Parse(upgrade_price_text.text);
         if (coins_total >= temp)
         {
+            upgrade = true;
             // The level is saved before the UI refresh, so that activate_blips and fill_bar read
             // the new value.
             PlayerPrefs.SetInt(weapon_name, next_invent_no);

@@ -38,7 +38,7 @@ public class level_selection_locking  : MonoBehaviour {
 		for (int iterator_1 = 1; iterator_1 <= mission_sel_locking.levels_in_mission; iterator_1++) {
 			if (iterator_1 <= final_level_to_be_shown) {
 				unlocked_levels [iterator_1].SetActive (true);
-				unlocked_levels [levels_unlocked].GetComponent<Animator>().SetBool("unlocked", true);
+				unlocked_levels [iterator_1].GetComponent<Animator>().SetBool("unlocked", true);
 			} else {
 				unlocked_levels [iterator_1].SetActive (false);
 			}

@@ -48,7 +48,7 @@ public class nec_selection : MonoBehaviour
 
     }
 
-    public void open_panel(int i) {
+    public void open_store_panel_no(int i) {
      
         for (int j = 0; j < panels_.Length; j++) {
             panels_[j].SetActive(false);
@@ -70,6 +70,11 @@ public class nec_selection : MonoBehaviour
             main_menu_script.SendMessage("nec_back_tutorial");
         }
 
+        // The store returns to the panel it was opened from.
+        if (prev_panel != null)
+        {
+            prev_panel.SetActive(true);
+        }
         this.gameObject.SetActive(false);
     }
 

@@ -28,9 +28,11 @@ public class tut_manager : MonoBehaviour {
 
 	public void send_hint_effect () {
 		GameObject[] enemy_soilder_objs = GameObject.FindGameObjectsWithTag ("enemy_soldier");
-		// The loop body is empty; nothing is sent to the enemies.
+		// Each enemy gets a hint that flies from the camera to it.
 		foreach (GameObject go in enemy_soilder_objs) {
 			if (go != null) {
+				GameObject hint = Instantiate (enemy_hint_obj, main_camera_obj.transform.position, Quaternion.identity) as GameObject;
+				hint.SendMessage ("get_enemy_obj", go);
 			}
 		}
 	}

@@ -48,8 +48,8 @@ public class tutorial : MonoBehaviour {
 
 			if (obj != null && obj.tag == "enemy_soldier") {
 				Invoke ("off_mouse_look_script", 0.5f);
-				// Freezes the first "enemy_soldier" found by tag, which need not be the one hit.
-				GameObject.FindGameObjectWithTag("enemy_soldier").GetComponent<enemy_movement2>().enabled = false;
+				// Freezes the soldier that is aimed at.
+				obj.GetComponent<enemy_movement2>().enabled = false;
 				// Moves the saved step to 5, so this check fires only once.
 				aim_tut_complete ();
 			}

@@ -32,10 +32,9 @@ public class weapon_selection : MonoBehaviour {
     public void activate_weapon()
     {
         int gun_num = game_data.Instance.get_ist_weapon_no();
-        // The saved weapon number drops back to 1 only when it is at least guns.Length and also
-        // matches a loop index; since the loop stops below guns.Length, an out-of-range number is
-        // not corrected here.
-        for (int i = 1; i < guns.Length; i++)
+        // The loop runs up to the saved weapon number, so a number of guns.Length or more is
+        // reached and drops back to 1.
+        for (int i = 1; i <= gun_num; i++)
         {
             if (i == gun_num)
             {

@@ -88,8 +88,7 @@ public class zombie_boss_throw : MonoBehaviour
             { 
                 if (_enemy != null)
                 {
-                    // Vector2.Distance uses x and y only, so depth on z is ignored.
-                    float _dis = Vector2.Distance(_enemy.transform.position, transform.position);
+                    float _dis = Vector3.Distance(_enemy.transform.position, transform.position);
                     // Under 5 units kills, 5 to under 9 deals 50 damage. Every enemy is then told
                     // to start shooting.
                     if (_dis < min_explode_distance)
