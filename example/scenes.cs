@@ -383,8 +383,10 @@ public static class scenes
         waves.tower_pos = new Transform[3];
         for (int i = 0; i < 3; i++) waves.tower_pos[i] = at(make("tower_pos_" + i, env), -20, 0, i * 10).transform;
         waves.chunks = new[] { make("chunk_0", env), make("chunk_1", env) };
-        soldier("enemy_1", waves.chunks[0], -10, 5);
-        soldier("enemy_2", waves.chunks[0], -10, 10);
+        // The opening enemies stand in the first chunk's ground as scene roots, as the tutorial's
+        // aim takes the root of what it hits.
+        soldier("enemy_1", null, -10, 5);
+        soldier("enemy_2", null, -10, 10);
         waves.enemy_prefabs = new[] { Engine.prefab(soldier("soldier", null, 0, 0)) };
         waves.humvee_prefab = Engine.prefab(humvee("humvee", null, 0, 0));
         GameObject wave = make("wave_1", null, false);
@@ -406,9 +408,22 @@ public static class scenes
         night_vision.cam_obj = main_cam;
         gui.night_vision_obj = night_vision.gameObject;
 
+        // Made before the player's rigs, so that its Start has set the tutorial flag when theirs
+        // reads it.
+        tutorial tut = add<tutorial>("tutorial", canvas, tag: "tutorial");
+        tut.main_camera = camera;
+        tut.mouse_look_script = main_cam.AddComponent<MouseLook>();
+        tut.camera_move = make("tut_camera_move", tut.gameObject, false);
+        tut.zoom_btn_tut = make("tut_zoom_btn", tut.gameObject, false);
+        tut.zoom_slider_tut = make("tut_zoom_slider", tut.gameObject, false);
+        tut.aim_to_soldier = make("tut_aim", tut.gameObject, false);
+        tut.shoot_btn_tut = make("tut_shoot", tut.gameObject, false);
+        tut.airstrike_tut = make("tut_airstrike", tut.gameObject, false);
+        tut.medic_tut = make("tut_medic", tut.gameObject, false);
+
         // The player: the first-person rig at start; the third-person rider once a wave starts.
         player_damage_controller first_person = rig("first_person", "first_person", true, hud, canvas);
-        GameObject fps_camera = make("fps_camera", first_person.gameObject, tag: "first_person_cam");
+        GameObject fps_camera = make("fps_camera", tag: "first_person_cam");
         gui.fps_camera = fps_camera;
         gui.player_obj = first_person.gameObject;
         player_damage_controller tank = rig("tank", "Untagged", false, hud, canvas);
@@ -454,16 +469,5 @@ public static class scenes
         music.clip1 = new AudioClip { name = "battle" };
         music.clip2 = new AudioClip { name = "alarm" };
         music.GetComponent<AudioSource>().clip = music.clip1;
-
-        tutorial tut = add<tutorial>("tutorial", canvas, tag: "tutorial");
-        tut.main_camera = camera;
-        tut.mouse_look_script = main_cam.AddComponent<MouseLook>();
-        tut.camera_move = make("tut_camera_move", tut.gameObject, false);
-        tut.zoom_btn_tut = make("tut_zoom_btn", tut.gameObject, false);
-        tut.zoom_slider_tut = make("tut_zoom_slider", tut.gameObject, false);
-        tut.aim_to_soldier = make("tut_aim", tut.gameObject, false);
-        tut.shoot_btn_tut = make("tut_shoot", tut.gameObject, false);
-        tut.airstrike_tut = make("tut_airstrike", tut.gameObject, false);
-        tut.medic_tut = make("tut_medic", tut.gameObject, false);
     }
 }
