@@ -423,6 +423,7 @@ public static class scenes
 
         // The player: the first-person rig at start; the third-person rider once a wave starts.
         player_damage_controller first_person = rig("first_person", "first_person", true, hud, canvas);
+        // Outside the rig: on death the rig is hidden before the death sound looks this camera up.
         GameObject fps_camera = make("fps_camera", tag: "first_person_cam");
         gui.fps_camera = fps_camera;
         gui.player_obj = first_person.gameObject;
