@@ -222,7 +222,6 @@ namespace UnityEngine
             catch (Exception e) { co.done = true; Debug.LogException(e); return; }
             object current = co.routine.Current;
             if (current is WaitForSeconds wait) co.resume_at = time + wait.seconds;
-            else if (current is Coroutine other) co.waiting_for = other;
         }
 
         internal static void after(float seconds, Object owner, Action action)
@@ -310,7 +309,7 @@ namespace UnityEngine
                 {
                     object value = f.GetValue(c);
                     if (value is Object o && map.TryGetValue(o, out Object mapped)) f.SetValue(c, mapped);
-                    else if (value is Array array && !(f.FieldType == typeof(List<Coroutine>)))
+                    else if (value is Array array)
                     {
                         Array copy = (Array)array.Clone();
                         for (int i = 0; i < copy.Length; i++)
@@ -364,8 +363,6 @@ namespace UnityEngine
                     foreach (Coroutine co in mb.coroutines.ToArray())
                     {
                         if (co.done || co.last_frame == frame_count || co.resume_at > time + 1e-9) continue;
-                        if (co.waiting_for != null && !co.waiting_for.done) continue;
-                        co.waiting_for = null;
                         if (go.activeInHierarchy) step(mb, co);
                     }
                     mb.coroutines.RemoveAll(co => co.done);

@@ -2,7 +2,6 @@
 // Animator, Animation, ParticleSystem, audio, renderers and materials, GUITexture, LODGroup,
 // Canvas, and the assets Sprite, Texture2D, AudioClip, AnimationClip.
 using System.Collections.Generic;
-using System.Linq;
 
 namespace UnityEngine
 {
@@ -44,8 +43,8 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        Dictionary<string, bool> bools = new Dictionary<string, bool>();
-        Dictionary<string, List<(float seconds, string message)>> events = new Dictionary<string, List<(float, string)>>();
+        readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
+        readonly Dictionary<string, List<(float seconds, string message)>> events = new Dictionary<string, List<(float, string)>>();
         /// <summary>Every trigger set, in order, for the host and tests to read.</summary>
         public List<string> triggers = new List<string>();
         /// <summary>The state GetCurrentAnimatorStateInfo reports; the host may set it.</summary>
@@ -70,15 +69,6 @@ namespace UnityEngine
             if (!events.ContainsKey(trigger)) events[trigger] = new List<(float, string)>();
             events[trigger].Add((seconds, message));
         }
-
-        internal override Component copy_to(GameObject go)
-        {
-            Animator a = (Animator)base.copy_to(go);
-            a.bools = new Dictionary<string, bool>(bools);
-            a.events = events.ToDictionary(e => e.Key, e => e.Value.ToList());
-            a.triggers = new List<string>();
-            return a;
-        }
     }
 
     public class AnimationClip : Object
@@ -93,19 +83,12 @@ namespace UnityEngine
 
     public class Animation : Behaviour
     {
-        Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+        readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
         public string playing;
 
         public AnimationState this[string name] { get { return states.TryGetValue(name, out var s) ? s : null; } }
         public void AddClip(AnimationClip clip, string newName) { states[newName] = new AnimationState { length = clip.length }; }
         public void CrossFade(string animation) { playing = animation; }
-
-        internal override Component copy_to(GameObject go)
-        {
-            Animation a = (Animation)base.copy_to(go);
-            a.states = new Dictionary<string, AnimationState>(states);
-            return a;
-        }
     }
 
     public class ParticleSystem : Component
@@ -128,13 +111,6 @@ namespace UnityEngine
         public void Stop() { isPlaying = false; }
         public void PlayOneShot(AudioClip clip) { one_shots.Add(clip); }
         public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
-
-        internal override Component copy_to(GameObject go)
-        {
-            AudioSource a = (AudioSource)base.copy_to(go);
-            a.one_shots = new List<AudioClip>();
-            return a;
-        }
     }
 
     public class Material : Object

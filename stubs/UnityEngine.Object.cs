@@ -35,13 +35,11 @@ namespace UnityEngine
         public static implicit operator bool(Object o) { return !is_null(o); }
         public override bool Equals(object other) { return other is Object o ? this == o : other == null && is_null(this); }
         public override int GetHashCode() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
-        public override string ToString() { return name; }
 
         public static void Destroy(Object obj) { Destroy(obj, 0f); }
         public static void Destroy(Object obj, float t) { Engine.destroy_later(obj, t); }
         public static void DontDestroyOnLoad(Object target) { ((target as Component)?.gameObject ?? target as GameObject).transform.root.gameObject.persistent = true; }
 
-        public static Object Instantiate(Object original) { return Engine.instantiate(original, null); }
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
             GameObject copy = (GameObject)Engine.instantiate(original, t => { t.position = position; t.rotation = rotation; });
@@ -56,8 +54,7 @@ namespace UnityEngine
             List<Object> found = new List<Object>();
             foreach (GameObject go in Engine.scene_objects())
             {
-                if (type == typeof(GameObject)) found.Add(go);
-                else found.AddRange(go.components.Where(c => type.IsInstanceOfType(c)));
+                found.AddRange(go.components.Where(c => type.IsInstanceOfType(c)));
             }
             Array result = Array.CreateInstance(type, found.Count);
             for (int i = 0; i < found.Count; i++) result.SetValue(found[i], i);
@@ -152,9 +149,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
         public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
-        public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
-        public T GetComponentInParent<T>() { return gameObject.GetComponentInParent<T>(); }
-        public bool CompareTag(string other) { return gameObject.CompareTag(other); }
 
         public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
         public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
@@ -181,7 +175,6 @@ namespace UnityEngine
     {
         internal IEnumerator routine;
         internal string method;
-        internal Coroutine waiting_for;
         internal double resume_at;
         internal bool done;
         internal int last_frame;
@@ -212,7 +205,6 @@ namespace UnityEngine
         }
 
         public Coroutine StartCoroutine(IEnumerator routine) { return start_routine(routine, null); }
-        public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, Engine.no_arg); }
         public Coroutine StartCoroutine(string methodName, object value)
         {
             return start_routine((IEnumerator)Engine.invoke(this, Engine.find_method(GetType(), methodName, value != Engine.no_arg), value), methodName);
@@ -241,7 +233,5 @@ namespace UnityEngine
         {
             Engine.after(time, this, () => Engine.call(this, methodName));
         }
-
-        public static void print(object message) { Debug.Log(message); }
     }
 }

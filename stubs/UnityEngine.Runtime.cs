@@ -139,12 +139,11 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name { get; internal set; }
-        public int buildIndex { get; internal set; }
     }
 
     public static class SceneManager
     {
-        public static Scene GetActiveScene() { return new Scene { name = Engine.scene_name, buildIndex = Engine.scene_index }; }
+        public static Scene GetActiveScene() { return new Scene { name = Engine.scene_name }; }
 
         // The load happens at the end of the frame.
         public static void LoadScene(string sceneName)

@@ -67,7 +67,6 @@ namespace UnityEngine
         public Vector3 up { get { return rotation * Vector3.up; } }
         public Vector3 right { get { return rotation * Vector3.right; } }
 
-        public void LookAt(Transform target) { LookAt(target.position); }
         public void LookAt(Vector3 worldPosition) { rotation = Quaternion.LookRotation(worldPosition - position); }
 
         public void Rotate(float xAngle, float yAngle, float zAngle) { local_rotation = local_rotation * Quaternion.Euler(xAngle, yAngle, zAngle); }

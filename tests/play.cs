@@ -83,5 +83,4 @@ class receiver : MonoBehaviour
     public List<string> got = new List<string>();
     void change_chunk(int n) { got.Add("change_chunk " + n); }
     void fire_has_been_called() { got.Add("fire_has_been_called"); }
-    void explode_barrel() { got.Add("explode_barrel"); }
 }
