@@ -106,6 +106,7 @@ public static class host
         Slider slider = go.GetComponent<Slider>();
         if (text != null) path += "  text \"" + text.text.Replace("\n", "\\n") + "\"";
         if (image != null) path += "  fill " + image.fillAmount.ToString("0.##", CultureInfo.InvariantCulture);
+        if (image != null && image.sprite != null) path += "  sprite " + image.sprite.name;
         if (slider != null) path += "  value " + slider.value.ToString("0.##", CultureInfo.InvariantCulture);
         return path;
     }

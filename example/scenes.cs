@@ -221,7 +221,7 @@ public static class scenes
             equip.equip_btn_obj = button("equip_btn_" + i, g.unlocked_obj);
             equip.equiped_btn_obj = make("equipped_" + i, g.unlocked_obj);
         }
-        buttons(weapons, "next_weapon_btn", "prev_weapon_btn", "weapon_back_btn", "weapon_next_btn");
+        buttons(weapons, "next_weapon_btn", "prev_weapon_btn", "weapon_back_btn", "weapon_next_btn", "weapon_coins_btn");
 
         menu.nec_panel = coin_store(canvas, "nec_panel", menu.gameObject);
         menu.nec_panel.GetComponent<nec_selection>().Weapon_Selection = weapons;

@@ -267,6 +267,7 @@ public class inventory : MonoBehaviour {
             coins_total -= temp;
             PlayerPrefs.SetInt("total_coins", coins_total);
             GameObject root_obj = transform.root.gameObject;
+            root_obj.BroadcastMessage("show_total_coins", SendMessageOptions.DontRequireReceiver);
 
         }
         else

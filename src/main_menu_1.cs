@@ -84,9 +84,6 @@ public class main_menu_1 : MonoBehaviour
 
         levels_unlocked =PlayerPrefs.GetInt("levels_unlocked");
 
-        // Turned on before the branch below, which turns it off again for level selection.
-        main_menu_panel.SetActive(true);
-
         // Set elsewhere when returning from gameplay; it is consumed once here so the next menu
         // load opens normally, straight to level selection.
         if (GameManager1.make_weapon_selection)
@@ -115,6 +112,10 @@ public class main_menu_1 : MonoBehaviour
         {
             item.show();
         }
+
+        // Runs after the weapon-selection branch, so the main panel ends up active even when that
+        // branch turned it off.
+        main_menu_panel.SetActive(true);
 
     }
 

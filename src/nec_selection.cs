@@ -70,7 +70,10 @@ public class nec_selection : MonoBehaviour
             main_menu_script.SendMessage("nec_back_tutorial");
         }
 
-        // The store returns to the panel it was opened from.
+        if (Weapon_Selection != null && Weapon_Selection.activeInHierarchy)
+        {
+            Weapon_Selection.SendMessage("on_the_weapon");
+        }
         if (prev_panel != null)
         {
             prev_panel.SetActive(true);

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Picks image_2 when the pref is "yes", otherwise image_1.
+/// Picks image_2 when the saved state is on (1), otherwise image_1.
 /// </summary>
 public class sprite_switch : MonoBehaviour
 {
@@ -16,7 +16,7 @@ public class sprite_switch : MonoBehaviour
     void Start()
     {
         image_com = this.gameObject.GetComponent<Image>();
-        if (PlayerPrefs.GetString("Music") == "yes")
+        if (PlayerPrefs.GetFloat("music_value") == 1)
         {
             image_com.sprite = image_2;
         }
@@ -26,7 +26,7 @@ public class sprite_switch : MonoBehaviour
             image_com.sprite = image_1;
         }
         // Runs after the music check and overrides it, so on start the sprite reflects Sound only.
-        if (PlayerPrefs.GetString("Sound") == "yes")
+        if (PlayerPrefs.GetFloat("sound_value") == 1)
         {
             image_com.sprite = image_2;
         }
@@ -39,11 +39,11 @@ public class sprite_switch : MonoBehaviour
     }
 
     /// <summary>
-    /// Call after the "Music" pref changes.
+    /// Call after the "music_value" pref changes.
     /// </summary>
     public void sprite_swap()
     {
-        if (PlayerPrefs.GetString("Music") == "yes")
+        if (PlayerPrefs.GetFloat("music_value") == 1)
         {
             image_com.sprite = image_2;
         }
@@ -54,11 +54,11 @@ public class sprite_switch : MonoBehaviour
         }
     }
     /// <summary>
-    /// Call after the "Sound" pref changes.
+    /// Call after the "sound_value" pref changes.
     /// </summary>
     public void sprite_swap2()
     {
-        if (PlayerPrefs.GetString("Sound") == "yes")
+        if (PlayerPrefs.GetFloat("sound_value") == 1)
         {
             image_com.sprite = image_2;
         }

@@ -77,14 +77,14 @@ public class time_controller : MonoBehaviour {
 	}
 
 	public void add_time (float time_to_add) {
-		// Pushes the deadline back and resyncs the whole-second GUI tick to the new remaining
-		// time.
+		// Pushes the deadline back; the GUI tick stays on whole seconds of the new remaining
+		// time, so the tick at 0 still comes.
 		end_time = end_time + time_to_add;
 
 		total_time = end_time - Time.time;
 
 		gui_script.time_remain = total_time;
 		gui_script.update_time_gui ();
-		time_change_at = total_time - 1;
+		time_change_at = Mathf.Floor (total_time);
 	}
 }

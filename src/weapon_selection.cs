@@ -193,7 +193,7 @@ public class weapon_selection : MonoBehaviour {
         // throws.
         foreach (GameObject temp_obj in guns)
         {
-            temp_obj.SetActive(true);
+            temp_obj.SetActive(temp_obj == guns[current_weapon]);
 
         }
     }

@@ -134,6 +134,11 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value) { Engine.send(this, methodName, value, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, SendMessageOptions options) { Engine.send(this, methodName, Engine.no_arg, options); }
         public void SendMessage(string methodName, object value, SendMessageOptions options) { Engine.send(this, methodName, value, options); }
+        // Every active object of the tree, this one first; the game only broadcasts with DontRequireReceiver.
+        public void BroadcastMessage(string methodName, SendMessageOptions options)
+        {
+            foreach (GameObject go in tree().ToArray()) Engine.send(go, methodName, Engine.no_arg, options);
+        }
 
         public static GameObject Find(string name) { return Engine.scene_objects().FirstOrDefault(go => go.name == name); }
         public static GameObject FindGameObjectWithTag(string tag) { return Engine.scene_objects().FirstOrDefault(go => go.tag == tag); }

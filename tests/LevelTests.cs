@@ -76,9 +76,9 @@ public class LevelTests
         level();
         receiver civilian = null;
         Engine.build(() => civilian = make("civilian", tag: "public").AddComponent<receiver>());
-        get<time_controller>("ingamegui").add_time(-87f);
+        get<time_controller>("ingamegui").add_time(-86.6f);
         Assert.Equal("00:03", text("time_remain"));
-        seconds(3.1f);
+        seconds(3.5f);
         Assert.False(get<enemy_movement2>("enemy_1").enabled);
         Assert.True(get<enemy_attacking_1>("enemy_1").enabled);
         Assert.Empty(civilian.got);

@@ -23,8 +23,9 @@ public class MenuTests
         Assert.Equal("250", text("coins_count"));
         Assert.True(obj("sound_yes").activeSelf && !obj("sound_no").activeSelf);
         Assert.True(active("level_selection_panel"));
-        Assert.False(active("main_menu_panel"));
         Assert.False(GameManager1.make_weapon_selection);
+        run("click level_back_btn menu back_of_level_selection_pressed");
+        Assert.True(active("main_menu_panel") && !active("level_selection_panel"));
     }
 
     [Fact]
@@ -66,28 +67,21 @@ public class MenuTests
     }
 
     [Fact]
-    public void M3_sound_and_music_toggles_swap_buttons_and_save()
+    public void M3_sound_and_music_toggles_swap_buttons_save_and_the_icons_follow()
     {
         menu();
-        run("click settings_btn menu setting_btn_pressed", "click sound_no menu sound_btn_pressed sound_yes");
+        run("click settings_btn menu setting_btn_pressed", "frames 1");
+        Assert.Equal("on", get<Image>("sound_icon").sprite.name);
+        run("click sound_no menu sound_btn_pressed sound_yes", "click sound_yes sound_icon sprite_swap2");
         Assert.True(active("sound_yes") && !active("sound_no"));
         Assert.Equal(0f, GameManager1.sound_volume);
         Assert.Equal(0f, PlayerPrefs.GetFloat("sound_value"));
-        run("click sound_yes menu sound_btn_pressed sound_no", "click music_no menu music_btn_pressed music_yes");
+        Assert.Equal("off", get<Image>("sound_icon").sprite.name);
+        run("click sound_yes menu sound_btn_pressed sound_no", "click music_no menu music_btn_pressed music_yes",
+            "click music_yes music_icon sprite_swap");
         Assert.Equal(1f, PlayerPrefs.GetFloat("sound_value"));
         Assert.Equal(0f, GameManager1.music_volume);
         Assert.Equal(0f, PlayerPrefs.GetFloat("music_value"));
-    }
-
-    [Fact]
-    public void M3_sprite_switch_shows_the_saved_sound_state()
-    {
-        menu();
-        PlayerPrefs.SetString("Sound", "yes");
-        run("click settings_btn menu setting_btn_pressed", "frames 1");
-        Assert.Equal("on", get<Image>("sound_icon").sprite.name);
-        PlayerPrefs.SetString("Music", "no");
-        get<sprite_switch>("music_icon").sprite_swap();
         Assert.Equal("off", get<Image>("music_icon").sprite.name);
     }
 
@@ -207,6 +201,7 @@ public class MenuTests
         Assert.Equal(0.4f, get<Image>("zoom_bar").fillAmount, 3);
         Assert.Equal("10", text("zoom_price"));
         Assert.Equal(5, PlayerPrefs.GetInt("total_coins"));
+        Assert.Equal("5", text("coins_count"));
 
         run("click overview_btn UI_Camera new_target_is 0");
         Assert.True(active("stabilizer_btn"));
@@ -248,7 +243,9 @@ public class MenuTests
     public void M9_coin_store_labels_tabs_and_unpaid_purchases()
     {
         menu();
-        run("click coins_btn menu nec_open");
+        run("click weapons_btn menu open_weapon_selection", "click next_weapon_btn Weapon_Selection next_weapon_btn_click",
+            "click weapon_coins_btn menu nec_open");
+        Assert.False(active("gun_2"));
         Assert.Equal("100", text("pack_1_coins"));
         Assert.Equal("14.99", text("pack_5_price"));
         get<nec_selection>("nec_panel").open_store_panel_no(2);
@@ -262,6 +259,7 @@ public class MenuTests
         Assert.True(purchase_succeeded.should_show_ads);
         run("click store_ok_btn nec_panel ok_pressed");
         Assert.False(active("nec_panel"));
+        Assert.True(active("gun_2") && !active("gun_1") && !active("gun_3"));
     }
 
     [Fact]
