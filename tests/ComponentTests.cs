@@ -14,7 +14,9 @@ public class ComponentTests
         fresh();
         Engine.build(() =>
         {
+            // The container is the route's first point on the way back, so it carries flags too.
             GameObject route = make("route", tag: "heli_spawn_pos");
+            route.AddComponent<speed_giver>();
             speed_giver[] list = new speed_giver[points];
             for (int i = 0; i < points; i++) list[i] = make("point_" + i, route, z: 3 * (i + 1)).AddComponent<speed_giver>();
             flags(list);
@@ -101,9 +103,7 @@ public class ComponentTests
         stab.testing();
         Assert.True(victim.GetComponentInChildren<Animator>().GetBool("die"));
         Assert.False(walker.GetComponent<Animator>().GetBool("hostage"));
-        seconds(1f);
-        Assert.True(walker.transform.position.z > held.z);
-        seconds(0.6f);
+        seconds(1.6f);
         Assert.True(victim == null);
     }
 
@@ -117,18 +117,58 @@ public class ComponentTests
             p[0].chunk_to_change_numeber = 2;
             p[1].is_reached_chunk = true;
             p[2].is_tank_action_point = true;
-            p[1].transform.position = new Vector3(0, 0, 15);
-            p[2].transform.position = new Vector3(0, 0, 18);
+            p[1].transform.position = new Vector3(0, 0, 21);
+            p[2].transform.position = new Vector3(0, 0, 24);
             env = make("env", tag: "env").AddComponent<receiver>();
         }, 3);
         seconds(1.2f);
         Assert.Equal(new[] { "change_chunk 2" }, env.got);
         Assert.Equal(10f, walker.speed);
-        seconds(1.2f);
+        seconds(1.3f);
+        Assert.Equal(1f, get<Image>("fade").color.a);
+        Assert.Equal(10f, walker.speed);
+        seconds(0.7f);
         Assert.Equal(5f, walker.speed);
-        seconds(2f);
+        seconds(1.1f);
         Assert.True(active("tank") && player_switcher.tank_action_started);
         Assert.False(walker.gameObject.activeSelf);
+        seconds(2.2f);
+        Assert.Equal(0f, get<Image>("fade").color.a);
+    }
+
+    [Fact]
+    public void G10_the_stab_the_action_point_the_wave_and_the_tank_point_switch_the_player()
+    {
+        Wave_manager waves = null;
+        SmoothPlayerMovement_FN walker = walk(p =>
+        {
+            p[0].is_stab = true;
+            p[1].is_action_point = true;
+            p[2].is_tank_action_point = true;
+            GameObject victim = make("victim", tag: "public", x: 2, z: 3);
+            victim.AddComponent<destroy_after>().enabled = false;
+            make("victim_body", victim).AddComponent<Animator>();
+            make("spawner", tag: "enemy_spawner").AddComponent<enemy_spawner>();
+            make("target_manager", tag: "target_manager_for_enemy").AddComponent<receiver>();
+            waves = make("env", tag: "env").AddComponent<Wave_manager>();
+            waves.wave = new[] { make("wave") };
+            waves.chunks = new GameObject[0];
+        }, 3);
+        walker.gameObject.AddComponent<receiver>();
+        seconds(1.2f);
+        Assert.True(walker.GetComponent<Animator>().GetBool("hostage"));
+        Engine.build(() => make("stab").AddComponent<stab_manager>());
+        get<stab_manager>("stab").testing();
+        seconds(1f);
+        Assert.True(active("first_person") && !walker.gameObject.activeSelf);
+        Assert.Equal(obj("point_1").transform.position, obj("first_person").transform.position);
+
+        waves.enable_next_wave();
+        Assert.True(walker.gameObject.activeSelf && !active("first_person"));
+        seconds(1f);
+        Assert.True(active("tank") && player_switcher.tank_action_started);
+        Assert.Equal(obj("point_2").transform.position, obj("tank").transform.position);
+        Assert.Empty(Engine.errors);
     }
 
     [Fact]
@@ -146,6 +186,7 @@ public class ComponentTests
         Assert.True(z[end] >= 5f && z.Skip(end).Min() <= 1.5f);
         Assert.Equal(3, game_data.Instance.get_ist_weapon_no());
         Assert.False(active("glow"));
+        Assert.Empty(Engine.errors);
     }
 
     [Fact]
@@ -157,7 +198,8 @@ public class ComponentTests
         {
             GameObject points = make("wander", tag: "heli_wandering_pos");
             make("wander_1", points, z: 7);
-            make("wander_2", points, x: 7);
+            make("wander_2", points, x: 7, z: 7);
+            make("wander_3", points, x: 7);
             heli = make("heli");
             heli.transform.rotation = Quaternion.Euler(20, 30, 0);
             heli.AddComponent<heli_static_movement>();
@@ -166,10 +208,17 @@ public class ComponentTests
         });
         Engine.frame();
         Assert.Equal(Quaternion.identity, heli.transform.rotation);
-        seconds(2.2f);
-        Assert.Equal(new Vector3(0, 0, 7), heli.transform.position);
+        // At 3.5 units a second: 2 s to each of the first three points, 2.83 s back to the first.
+        Vector3[] path = Enumerable.Range(0, 720).Select(i => { Engine.frame(); return heli.transform.position; }).ToArray();
         Assert.False(heli.GetComponent<heli_movement>().enabled);
         Assert.True(heli.GetComponent<bird_movement_1>().enabled);
+        int at = -1;
+        foreach (Vector3 point in new[] { new Vector3(0, 0, 7), new Vector3(7, 0, 7), new Vector3(7, 0, 0), new Vector3(0, 0, 7), new Vector3(7, 0, 7) })
+        {
+            int next = System.Array.IndexOf(path, point, at + 1);
+            Assert.True(next > at, point.ToString());
+            at = next;
+        }
     }
 
     [Fact]

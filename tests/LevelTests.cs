@@ -266,15 +266,16 @@ public class LevelTests
         Assert.All(soldiers, s => Assert.Equal("humvee(Clone)", s.transform.parent.gameObject.name));
         Assert.All(GameObject.FindGameObjectsWithTag("Enemy"), h => Assert.Equal(obj("road_end").transform, h.GetComponent<Humvee_Movement>().target));
 
-        foreach (GameObject s in soldiers)
-        {
-            s.SendMessage("damage_is", 100f);
-            Engine.frame();
-        }
+        // One soldier shot, the other's humvee shot with its rider on board.
+        soldiers[0].SendMessage("damage_is", 100f);
+        Engine.frame();
+        Assert.False(GameManager.waves_completed);
+        soldiers[1].transform.parent.gameObject.SendMessage("damage_is", 100f);
         Assert.True(GameManager.waves_completed);
         Engine.frame();
         Assert.True(active("level_success_panel"));
         Assert.Equal(4, GameManager.soldier_killed);
+        Assert.Equal(1, GameManager.humvee_destroyed);
         only_missing_receivers_logged();
     }
 
@@ -321,28 +322,6 @@ public class LevelTests
         seconds(1.1f);
         Assert.False(active("glow_weapon"));
         only_missing_receivers_logged();
-    }
-
-    [Fact]
-    public void G10_the_switcher_moves_between_views_and_fades()
-    {
-        level();
-        player_switcher switcher = get<player_switcher>("breath");
-        Transform point = make("point", x: 5, z: 5).transform;
-        switcher.switch_to_3rd_person();
-        Assert.True(active("Player") && !active("first_person"));
-        switcher.switch_to_ist_person(point);
-        Assert.True(active("first_person") && !active("Player"));
-        Assert.Equal(point.position, obj("first_person").transform.position);
-        switcher.switch_to_tank(point);
-        Assert.True(active("tank") && player_switcher.tank_action_started);
-        Assert.Equal(point.position, obj("tank").transform.position);
-        switcher.fade_in_call();
-        seconds(1.3f);
-        Assert.Equal(1f, get<Image>("Image_of_fade").color.a);
-        switcher.fade_out_call();
-        seconds(3.3f);
-        Assert.Equal(0f, get<Image>("Image_of_fade").color.a);
     }
 
     static GameObject shot(string name, GameObject target, float damage, GameObject spark)

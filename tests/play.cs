@@ -83,4 +83,6 @@ class receiver : MonoBehaviour
     public List<string> got = new List<string>();
     void change_chunk(int n) { got.Add("change_chunk " + n); }
     void fire_has_been_called() { got.Add("fire_has_been_called"); }
+    void new_wave_gen() { got.Add("new_wave_gen"); }
+    void Ride_The_Horse(int wave) { got.Add("Ride_The_Horse " + wave); }
 }
