@@ -55,8 +55,9 @@ public static class host
 
     /// <summary>
     /// A button press: the button becomes the selected object, then the method of the target's
-    /// script is called with the argument, as the button's persistent call does. A slider's drag
-    /// is SetValueWithoutNotify on the slider, then its handler.
+    /// script, or else of the target object itself (SetActive), is called with the argument, as the
+    /// button's persistent call does. A slider's drag is SetValueWithoutNotify on the slider, then
+    /// its handler. The billing service's callbacks are no button's: they are refused.
     /// </summary>
     public static void click(string button, string target, string method, string arg)
     {
@@ -67,10 +68,15 @@ public static class host
             Debug.LogError("click: no active button " + button + " or no object " + target);
             return;
         }
-        foreach (Component script in target_obj.GetComponents<Component>())
+        foreach (object script in target_obj.GetComponents<Component>().Append<object>(target_obj))
         {
             MethodInfo m = script.GetType().GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1));
             if (m == null) continue;
+            if (script is purchase_succeeded)
+            {
+                Debug.LogError("click: " + method + " is a billing callback, which only a paid purchase calls");
+                return;
+            }
             EventSystem.current.currentSelectedGameObject = button_obj;
             object[] args = arg == null ? null : new[] { convert(arg, m.GetParameters()[0].ParameterType) };
             try { m.Invoke(script, args); }

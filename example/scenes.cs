@@ -197,6 +197,7 @@ public static class scenes
         button("store_back_btn", menu.store_penel);
 
         GameObject not_enough = make("not_enough_panel", canvas, false);
+        button("not_enough_close_btn", not_enough);
 
         GameObject weapons = menu.Weapon_Selection = make("Weapon_Selection", canvas, false);
         weapon_selection selection = weapons.AddComponent<weapon_selection>();
@@ -240,7 +241,19 @@ public static class scenes
         weapon.AddComponent<rotating>();
         wu.guns = children("gun_model_", 4, weapon);
         button("overview_btn", upgrade);
-        GameObject upgrade_gun = make("upgrade_gun", upgrade, tag: "upgrade_gun");
+        for (int gun = 1; gun <= 3; gun++) upgrade_set(wu.guns[gun], gun, not_enough);
+
+        loading_text loading_panel = loading(canvas, "loading_panel");
+        menu.loading_panel = loading_panel.gameObject;
+        show_random_texts tip = add<Text>("tip", menu.loading_panel).gameObject.AddComponent<show_random_texts>();
+        tip.texts = new[] { "Aim for the head.", "Air strikes clear a whole field.", "Upgrade your scope for longer shots." };
+    }
+
+    // One gun's upgrade set under its model, so that the lookups by name (moveCamera's "zoom") and
+    // by the upgrade_gun tag find the shown gun's set only.
+    static void upgrade_set(GameObject model, int gun, GameObject not_enough)
+    {
+        GameObject upgrade_gun = make("upgrade_gun", model, tag: "upgrade_gun");
         buttons_on_off categories = upgrade_gun.AddComponent<buttons_on_off>();
         categories.buttons = new GameObject[4];
         categories.upgrade_buttons = new GameObject[4];
@@ -249,11 +262,13 @@ public static class scenes
         string[] inventory_names = { "", "zoom", "damage", "clipsize" };
         for (int i = 1; i <= 3; i++)
         {
-            GameObject category = make(names[i], upgrade);
+            GameObject category = make(names[i], model);
             bar_fill bar = category.AddComponent<bar_fill>();
+            bar.weapon_number = gun;
             bar.inventory_name = inventory_names[i];
             bar.bar_image = add<Image>(names[i] + "_bar", category);
             inventory item = category.AddComponent<inventory>();
+            item.weapon_number = gun;
             item.inventory_name = inventory_names[i];
             item.bar_image = bar.bar_image;
             item.upgrade_prices = new[] { 0, 5, 5, 10 };
@@ -264,16 +279,12 @@ public static class scenes
             item.blips = children(names[i] + "_blip_", 4, category, true);
             categories.buttons[i] = button(names[i] + "_btn", upgrade_gun);
         }
-        clip_size_controller clip = add<clip_size_controller>("clip_level", upgrade);
+        clip_size_controller clip = add<clip_size_controller>("clip_level", model);
+        clip.weapon_number = gun;
         clip.blips = children("clip_blip_", 4, clip.gameObject);
         clip.upgrade_btn = button("clip_level_upgrade_btn", clip.gameObject);
         clip.upgrade_price_text = text("clip_level_price", clip.gameObject);
         clip.upgrade_prices = new[] { 0, 5, 10, 20 };
-
-        loading_text loading_panel = loading(canvas, "loading_panel");
-        menu.loading_panel = loading_panel.gameObject;
-        show_random_texts tip = add<Text>("tip", menu.loading_panel).gameObject.AddComponent<show_random_texts>();
-        tip.texts = new[] { "Aim for the head.", "Air strikes clear a whole field.", "Upgrade your scope for longer shots." };
     }
 
     // An enemy soldier as the waves and the air strike find it.

@@ -22,7 +22,19 @@ namespace Invector.CharacterController
     }
 }
 
-public class MouseLook : MonoBehaviour { }
+// Turns its object by the frame's drag while enabled: right and up turn right and up.
+public class MouseLook : MonoBehaviour
+{
+    const float degrees_per_pixel = 0.1f;
+
+    void Update()
+    {
+        if (Input.touchCount == 0) return;
+        Vector2 drag = Input.GetTouch(0).deltaPosition;
+        Vector3 angles = transform.eulerAngles;
+        transform.eulerAngles = new Vector3(angles.x - drag.y * degrees_per_pixel, angles.y + drag.x * degrees_per_pixel, 0);
+    }
+}
 
 public class CameraFilterPack_Oculus_NightVision3 : MonoBehaviour { }
 

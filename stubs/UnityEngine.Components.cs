@@ -151,7 +151,7 @@ namespace UnityEngine
     public class Sprite : Object { }
     public class Texture2D : Object { }
 
-    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
+    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera }
 
     public class Canvas : Behaviour
     {

@@ -52,7 +52,6 @@ namespace UnityEngine
         public static int GetInt(string key) { return get(key, 0); }
         public static int GetInt(string key, int defaultValue) { return get(key, defaultValue); }
         public static float GetFloat(string key) { return get(key, 0f); }
-        public static float GetFloat(string key, float defaultValue) { return get(key, defaultValue); }
         public static string GetString(string key) { return get(key, ""); }
         public static string GetString(string key, string defaultValue) { return get(key, defaultValue); }
         public static void SetInt(string key, int value) { values[key] = value; }
@@ -95,7 +94,7 @@ namespace UnityEngine
         public static void LoadLevel(int index) { SceneManagement.SceneManager.LoadScene(Engine.scene_by_index(index) ?? index.ToString()); }
     }
 
-    public enum ScreenOrientation { Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, AutoRotation = 5, Landscape = 3 }
+    public enum ScreenOrientation { LandscapeLeft = 3, Landscape = 3 }
 
     public static class SleepTimeout
     {

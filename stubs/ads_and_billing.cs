@@ -4,16 +4,14 @@ using UnityEngine;
 
 public class ads_and_billing : MonoBehaviour
 {
-    GameObject callback_obj;
-
     public void start_ad()
     {
         Debug.Log("ads: no ad service here, no ad shown");
     }
 
+    // No purchase is ever paid, so the store's callback object is never called back.
     public void get_callback_gameobject(GameObject obj)
     {
-        callback_obj = obj;
     }
 
     public void get_values_of_coins()

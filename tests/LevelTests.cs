@@ -479,12 +479,11 @@ public class LevelTests
         tut.zoom_slider_tut_complete();
         Assert.Equal(4, PlayerPrefs.GetInt("tut"));
         Assert.True(active("tut_aim") && !active("tut_zoom_slider"));
-        Transform cam = obj("Main Camera").transform;
-        cam.position = new Vector3(-10, 0, 20);
-        cam.rotation = Quaternion.Euler(0, 180, 0);
+        // The camera at the origin turns 63.4 degrees left, onto the soldier at (-10, 0, 5).
+        run("touch -634 0");
         seconds(0.6f);
-        Assert.False(get<enemy_movement2>("enemy_2").enabled);
-        Assert.True(get<enemy_movement2>("enemy_1").enabled);
+        Assert.False(get<enemy_movement2>("enemy_1").enabled);
+        Assert.True(get<enemy_movement2>("enemy_2").enabled);
         Assert.Equal(5, PlayerPrefs.GetInt("tut"));
         Assert.False(get<MouseLook>("Main Camera").enabled);
         tut.shoot_btn_complte();

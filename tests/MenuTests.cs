@@ -213,6 +213,18 @@ public class MenuTests
     }
 
     [Fact]
+    public void M8_weapon_2_upgrades_its_own_levels()
+    {
+        menu();
+        run("click weapons_btn menu open_weapon_selection", "click next_weapon_btn Weapon_Selection next_weapon_btn_click",
+            "click buy_btn_2 Weapon_Selection buy_weapon price_2", "click upgrade_btn_2 Weapon_Selection upgrade_btn_pressed 2",
+            "click zoom_btn upgrade_gun active_on 1", "click zoom_upgrade_btn zoom upgrade_pressed");
+        Assert.Equal(2, PlayerPrefs.GetInt("weapon_2_zoom"));
+        Assert.Equal(0, PlayerPrefs.GetInt("weapon_1_zoom"));
+        Assert.Equal(0.4f, get<Image>("zoom_bar").fillAmount, 3);
+    }
+
+    [Fact]
     public void M8_a_refused_upgrade_closes_as_a_plain_visit()
     {
         menu();

@@ -62,7 +62,8 @@ static class play
 
     public static void seconds(float s) { Engine.frames((int)Math.Ceiling(s * 60)); }
 
-    public static GameObject obj(string name) { return Engine.objects.First(o => o.name == name); }
+    // The shown object of that name, else the first one.
+    public static GameObject obj(string name) { return Engine.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy) ?? Engine.objects.First(o => o.name == name); }
     public static T get<T>(string name) { return obj(name).GetComponent<T>(); }
     public static string text(string name) { return get<Text>(name).text; }
     public static bool active(string name) { return Engine.objects.Any(o => o.name == name && o.activeInHierarchy); }
