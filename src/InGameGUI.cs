@@ -269,8 +269,8 @@ public class InGameGUI : MonoBehaviour
 		}
 		// Example: 125 seconds gives "02" for the minutes and "05" for the seconds, so the text
 		// reads "02:05".
-		string minutes = Mathf.Floor (time_remain / 60).ToString ("00");
-		string second = (time_remain % 60).ToString ("00");
+		string minutes = Mathf.Floor (Mathf.Round (time_remain) / 60).ToString ("00");
+		string second = (Mathf.Round (time_remain) % 60).ToString ("00");
 		string time_remain_to_play = minutes + ":" + second;
 		time_remain_text.text = time_remain_to_play;
 
@@ -611,7 +611,7 @@ public class InGameGUI : MonoBehaviour
 			armour_value_count.text = shield_value.ToString ();
 
 		} else {
-			
+			armour_label.SetActive (false);
 		}
 
 	}

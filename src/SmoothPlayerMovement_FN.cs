@@ -128,39 +128,43 @@ public class SmoothPlayerMovement_FN : MonoBehaviour {
 				float dis = Vector3.Distance (this.transform.position, target_transform.position);
 				if (dis <= 1f) {
 					if (target_transform.GetComponent<speed_giver> ().is_horse_point) {
-						GetComponent<Animator> ().SetBool ("is_mounting_horse", true);
 						GameObject[] horse_arr = GameObject.FindGameObjectsWithTag ("horse");
 						GameObject nearest_horse = null;
 						// No break here, so the last horse within 5 units in the tag search order
-						// wins, not the closest one; null if none qualify.
+						// wins, not the closest one; with none in reach the walk goes on unmounted.
 						for (int hor_no = 0; hor_no < horse_arr.Length; hor_no++) {
 							if (Vector3.Distance (transform.position, horse_arr [hor_no].transform.position) < 5f) {
 								nearest_horse = horse_arr [hor_no];
 							}
 						}
-						StartCoroutine ("WaitToMountHorse", nearest_horse);
-						is_mounting_dismounting = true;
+						if (nearest_horse != null) {
+							GetComponent<Animator> ().SetBool ("is_mounting_horse", true);
+							StartCoroutine ("WaitToMountHorse", nearest_horse);
+							is_mounting_dismounting = true;
+						}
 					}
 
 					if (target_transform.GetComponent<speed_giver> ().is_horse_demount_point) {
-						is_mounting_dismounting = true;
 						GameObject[] horse_arr = GameObject.FindGameObjectsWithTag ("horse");
 						GameObject nearest_horse = null;
 						for (int hor_no = 0; hor_no < horse_arr.Length; hor_no++) {
-							// Takes the first horse within 2 units; if none is that close,
-							// nearest_horse stays null and the next line throws.
+							// Takes the first horse within 2 units; if none is that close, there is
+							// nothing to dismount and the walk goes on.
 							if (Vector3.Distance (transform.position, horse_arr [hor_no].transform.position) < 2f) {
 								nearest_horse = horse_arr [hor_no];
 								break;
 							}
 						}
-						nearest_horse.transform.parent = null;
-						nearest_horse.GetComponent<Animator> ().SetBool ("horse_run", false);
-						nearest_horse.GetComponent<HorseManager> ().StopFollowing ();
-						StartCoroutine ("WaitToUnmountHorse", nearest_horse);
-						// Destroyed after 4 s, which is longer than the 1 s WaitToUnmountHorse
-						// still needs the horse for.
-						Destroy (nearest_horse, 4f);
+						if (nearest_horse != null) {
+							is_mounting_dismounting = true;
+							nearest_horse.transform.parent = null;
+							nearest_horse.GetComponent<Animator> ().SetBool ("horse_run", false);
+							nearest_horse.GetComponent<HorseManager> ().StopFollowing ();
+							StartCoroutine ("WaitToUnmountHorse", nearest_horse);
+							// Destroyed after 4 s, which is longer than the 1 s WaitToUnmountHorse
+							// still needs the horse for.
+							Destroy (nearest_horse, 4f);
+						}
 					}
 
 					if (target_transform.GetComponent<speed_giver> ().is_stab_walk) {

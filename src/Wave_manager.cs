@@ -152,8 +152,9 @@ public class Wave_manager : MonoBehaviour
             GameObject new_humvee = Instantiate(humvee_prefab, temp.transform.position, temp.transform.rotation) as GameObject;
             new_humvee.GetComponent<Humvee_Movement>().target = temp.GetComponent<Humvee_Movement>().target;
             // Soldiers are reparented onto the new humvee before the old vehicle is destroyed,
-            // otherwise they would be destroyed along with it.
-            for (int i = 0; i < temp.transform.childCount; i++)
+            // otherwise they would be destroyed along with it; the loop runs from the last child,
+            // as each reparent takes a child out of the list.
+            for (int i = temp.transform.childCount - 1; i >= 0; i--)
             {
                 GameObject temporary = temp.transform.GetChild(i).gameObject;
                 

@@ -185,8 +185,6 @@ public class inventory : MonoBehaviour {
                 blips[current_item - 1].GetComponent<Animator>().SetBool("clip_down", false);
             }
 
-            // In the upgrade and maxed branches the is_zoom, is_stab and is_clip flags are not
-            // cleared.
             upgrade = false;
             
         }
@@ -243,6 +241,8 @@ public class inventory : MonoBehaviour {
 
             }
         }
+        // The category is closed, so none of the flags stays set for the next one opened.
+        is_zoom = is_stab = is_clip = false;
 
     }
     /// <summary>

@@ -83,7 +83,7 @@ public class loading_text : MonoBehaviour
 		while (!ao.isDone && !loaded) {
 			// [0, 0.9] > [0, 1]
 			float progress = Mathf.Clamp01 (ao.progress / 0.9f);
-			loading_bar.fillAmount = ao.progress;
+			loading_bar.fillAmount = progress;
 			//Calculate percentage...
 			float progress_float = progress * 100;
 			int percentage = (int)progress_float;

@@ -13,6 +13,9 @@ public class more_games : MonoBehaviour {
     static int counter = 0;
 	// Use this for initialization
 	void Start () {
+        // OnEnable has already shown a panel and moved the counter on; stepping back keeps that
+        // panel, so the first enable advances the rotation by one like every later one.
+        counter--;
         if (counter >= games_panels.Length)
         {
             counter = 0;

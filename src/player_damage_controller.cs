@@ -68,7 +68,7 @@ void Update ()
 // While paused, the overlay is cleared so it does not show over menus.
 if(Time.timeScale<0.1f)
 {
-	if(damage_shower_texture.color.a>0)
+	if(damage_shower_texture!=null && damage_shower_texture.color.a>0)
 	{
 	damage_shower_texture.color = new Vector4(r,g,b,0);
 	}
@@ -94,8 +94,8 @@ return;
 // Hits of 12 or more cut through the invulnerable window and always land.
 if(current_damage>= 12)
 {
-// A new IEnumerator is passed here, so this does not stop the coroutine already running.
-StopCoroutine(healed());
+// Stopped by name, so the window already running ends here and the new one runs in full.
+StopCoroutine("healed");
 can_damage=true;
 
 if(damage_shower_texture!=null)
@@ -120,6 +120,7 @@ if(overall_damage>=100)
 {
 	is_player_dead =true;
 	
+	if(damage_shower_texture!=null)
 	damage_shower_texture.enabled=false;
 	
 	if(GameObject.FindGameObjectWithTag("ingamegui")!=null)
@@ -149,7 +150,7 @@ damage_shower_texture.enabled=true;
 
 
 show_damage();
-StartCoroutine(healed());
+StartCoroutine("healed");
 }
 
 }

@@ -41,10 +41,11 @@ public class time_controller : MonoBehaviour {
 
 		total_time = end_time - Time.time;
 		if (total_time <= time_change_at) {
-			// gui_script is only set if an "ingamegui" object existed at Start; otherwise this
-			// line throws.
-			gui_script.time_remain = total_time;
-			gui_script.update_time_gui ();
+			// gui_script is only set if an "ingamegui" object existed at Start.
+			if (gui_script != null) {
+				gui_script.time_remain = total_time;
+				gui_script.update_time_gui ();
+			}
 			time_change_at = time_change_at - 1;
 		}
 
@@ -83,8 +84,10 @@ public class time_controller : MonoBehaviour {
 
 		total_time = end_time - Time.time;
 
-		gui_script.time_remain = total_time;
-		gui_script.update_time_gui ();
+		if (gui_script != null) {
+			gui_script.time_remain = total_time;
+			gui_script.update_time_gui ();
+		}
 		time_change_at = Mathf.Floor (total_time);
 	}
 }

@@ -24,6 +24,7 @@ public class weapon_selection : MonoBehaviour {
     void OnEnable()
     {
         show_total_coins();
+        disable_all();
         activate_weapon();
         set_game_data_values();
     }

@@ -207,6 +207,7 @@ namespace UnityEngine
         }
 
         public Coroutine StartCoroutine(IEnumerator routine) { return start_routine(routine, null); }
+        public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, Engine.no_arg); }
         public Coroutine StartCoroutine(string methodName, object value)
         {
             return start_routine((IEnumerator)Engine.invoke(this, Engine.find_method(GetType(), methodName, value != Engine.no_arg), value), methodName);

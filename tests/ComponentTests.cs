@@ -77,6 +77,21 @@ public class ComponentTests
     }
 
     [Fact]
+    public void G9_horse_points_with_no_horse_in_reach_are_walked_past()
+    {
+        SmoothPlayerMovement_FN walker = walk(p =>
+        {
+            p[0].is_horse_point = true;
+            p[1].is_horse_demount_point = true;
+            p[2].is_action_point = true;
+        }, 3);
+        seconds(4f);
+        Assert.False(walker.GetComponent<Animator>().GetBool("is_mounting_horse"));
+        Assert.True(active("first_person"));
+        Assert.Empty(Engine.errors);
+    }
+
+    [Fact]
     public void G9_a_stab_point_holds_the_walker_until_stab_manager_ends_the_stab()
     {
         GameObject victim = null;

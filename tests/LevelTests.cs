@@ -87,6 +87,25 @@ public class LevelTests
         Assert.False(active("level_fail_panel"));
         seconds(10f);
         Assert.True(active("level_fail_panel"));
+
+        // Without the level's GUI the clock still runs out, at the deadline that add_time moved.
+        fresh();
+        time_controller clock = null;
+        Engine.build(() =>
+        {
+            make("env", tag: "env").AddComponent<array_start_pos>().total_time = 2;
+            GameObject soldier = make("soldier", tag: "enemy_soldier");
+            soldier.AddComponent<enemy_movement2>();
+            soldier.AddComponent<enemy_attacking_1>().enabled = false;
+            clock = make("clock").AddComponent<time_controller>();
+        });
+        Engine.frame();
+        clock.add_time(1);
+        seconds(2.5f);
+        Assert.False(get<enemy_attacking_1>("soldier").enabled);
+        seconds(0.6f);
+        Assert.True(get<enemy_attacking_1>("soldier").enabled);
+        Assert.Empty(Engine.errors);
     }
 
     [Fact]
@@ -98,9 +117,14 @@ public class LevelTests
         Assert.Equal(0.9f, health, 3);
         player.make_damage(5);
         Assert.Equal(0.9f, health, 3);
+        seconds(0.6f);
         player.make_damage(12);
         Assert.Equal(0.78f, health, 3);
-        seconds(1.2f);
+        // The 12 restarts the window: the end of the first one no longer lets a small hit in.
+        seconds(0.6f);
+        player.make_damage(5);
+        Assert.Equal(0.78f, health, 3);
+        seconds(0.6f);
         player.make_damage(5);
         Assert.Equal(0.73f, health, 3);
         Assert.False(active("level_fail_panel"));
@@ -132,6 +156,9 @@ public class LevelTests
     public void G4_kill_the_player_drops_a_ragdoll_at_the_start_and_fails_the_level()
     {
         level(3);
+        // The damage overlay is optional: a rig without one pauses and dies the same.
+        get<player_damage_controller>("first_person").damage_shower_texture = null;
+        run("click pause_btn ingamegui paused_btn_pressed", "frames 1", "click resume_btn ingamegui resume_pressed");
         get<player_damage_controller>("first_person").kill_the_player();
         Assert.True(active("scratches") && !active("in_game_panel"));
         seconds(0.3f);
@@ -139,6 +166,7 @@ public class LevelTests
         Assert.False(active("level_fail_panel"));
         seconds(1.3f);
         Assert.True(active("level_fail_panel"));
+        Assert.DoesNotContain(Engine.errors, e => e.Contains("Exception"));
     }
 
     [Fact]
@@ -257,24 +285,29 @@ public class LevelTests
         level();
         Assert.Equal(1, count("tower(Clone)"));
         Assert.False(active("chunk_1"));
+        // humvee_0 carries a second rider, and both move over to its replacement.
+        GameObject rider = obj("wave_soldier_0");
+        ((GameObject)Object.Instantiate(rider, rider.transform.position, rider.transform.rotation)).transform.parent = obj("humvee_0").transform;
         air_strike();
         Assert.True(active("wave_1") && active("chunk_1"));
         Assert.True(active("Player") && !active("first_person"));
         Assert.False(active("humvee_0") || active("wave_soldier_0"));
         GameObject[] soldiers = GameObject.FindGameObjectsWithTag("enemy_soldier");
-        Assert.Equal(2, soldiers.Length);
+        Assert.Equal(3, soldiers.Length);
         Assert.All(soldiers, s => Assert.Equal("humvee(Clone)", s.transform.parent.gameObject.name));
         Assert.All(GameObject.FindGameObjectsWithTag("Enemy"), h => Assert.Equal(obj("road_end").transform, h.GetComponent<Humvee_Movement>().target));
 
         // One soldier shot, the other's humvee shot with its rider on board.
         soldiers[0].SendMessage("damage_is", 100f);
         Engine.frame();
+        soldiers[2].SendMessage("damage_is", 100f);
+        Engine.frame();
         Assert.False(GameManager.waves_completed);
         soldiers[1].transform.parent.gameObject.SendMessage("damage_is", 100f);
         Assert.True(GameManager.waves_completed);
         Engine.frame();
         Assert.True(active("level_success_panel"));
-        Assert.Equal(4, GameManager.soldier_killed);
+        Assert.Equal(5, GameManager.soldier_killed);
         Assert.Equal(1, GameManager.humvee_destroyed);
         only_missing_receivers_logged();
     }

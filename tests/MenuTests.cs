@@ -205,6 +205,10 @@ public class MenuTests
 
         run("click overview_btn UI_Camera new_target_is 0");
         Assert.True(active("stabilizer_btn"));
+        // The next category closes as its own: no flag of the bought one is left over.
+        run("click stabilizer_btn upgrade_gun active_on 2", "click overview_btn UI_Camera new_target_is 0");
+        Assert.False(inventory.is_zoom || inventory.is_stab);
+        Assert.True(get<Animator>("stabilizer_blip_2").GetBool("silencer_forward"));
         run("click upgrade_back_btn upgrade_panel back_pressed");
         Assert.True(active("Weapon_Selection"));
         Assert.Equal(RenderMode.ScreenSpaceCamera, get<Canvas>("Canvas").renderMode);
@@ -322,6 +326,8 @@ public class MenuTests
         menu();
         run("click exit_btn menu exit");
         GameObject shown = get<more_games>("more_games").games_panels.Single(p => p.activeSelf);
+        run("frames 1");
+        Assert.True(shown.activeSelf);
         obj("rate_us_panel").SetActive(false);
         run("click exit_btn menu exit");
         Assert.NotEqual(shown, get<more_games>("more_games").games_panels.Single(p => p.activeSelf));
