@@ -30,8 +30,8 @@ public class mission_sel_locking : MonoBehaviour {
             {
                 mission_locked[i].SetActive(true);
             }
-            Camera.main.SendMessage("Click");
         }
+        Camera.main.SendMessage("Click");
     }
     public static int levels_in_mission = 10;
 }
