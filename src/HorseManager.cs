@@ -17,10 +17,10 @@ public class HorseManager : MonoBehaviour
 		// If several children carry the horse_guide tag, the last one found wins.
 		for(int k=0;k<player.transform.childCount;k++)
 		{
-			Transform tp=player.transform.GetChild(k);
+			Transform child=player.transform.GetChild(k);
 
-			if(tp.tag=="horse_guide")
-				_position=tp;
+			if(child.tag=="horse_guide")
+				_position=child;
 		}
 
 		follow=true;

@@ -505,14 +505,14 @@ public class InGameGUI : MonoBehaviour
 		heli_destroyed = GameManager.heli_destroyed;
 		// The per-soldier rate is 3, 4 or 5 coins, because the upper bound of the int Range is
 		// exclusive.
-		int random = Random.Range (3, 6);
+		int coins_per_soldier = Random.Range (3, 6);
 		int head_count = Gun.head_shot_count;
 		game_end_enimies_killed_count.text = soldier_killed.ToString ();
 
 
 		// Example: 10 soldiers at 4 coins, 2 vehicles at 5 and 1 heli at 10 gives 40 + 10 + 10 =
 		// 60 coins.
-		total_coins = (soldier_killed * random) + (infantry_units_killed * 5)
+		total_coins = (soldier_killed * coins_per_soldier) + (infantry_units_killed * 5)
 		+ (heli_destroyed * 10);
 		if (GameObject.FindGameObjectWithTag ("env") != null) {
 			GameObject.FindGameObjectWithTag ("env").gameObject.SetActive (false);

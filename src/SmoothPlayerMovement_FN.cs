@@ -13,7 +13,7 @@ public class SmoothPlayerMovement_FN : MonoBehaviour {
 	private Transform target_transform; 
 	public float speed = 3f;
 	private int counter;
-	private int i;
+	private int point_index;
 	protected vThirdPersonInput tpInput;
 	public float damping = 1f;
 	private bool is_mounting_dismounting;
@@ -132,9 +132,9 @@ public class SmoothPlayerMovement_FN : MonoBehaviour {
 						GameObject nearest_horse = null;
 						// No break here, so the last horse within 5 units in the tag search order
 						// wins, not the closest one; with none in reach the walk goes on unmounted.
-						for (int hor_no = 0; hor_no < horse_arr.Length; hor_no++) {
-							if (Vector3.Distance (transform.position, horse_arr [hor_no].transform.position) < 5f) {
-								nearest_horse = horse_arr [hor_no];
+						for (int horse_no = 0; horse_no < horse_arr.Length; horse_no++) {
+							if (Vector3.Distance (transform.position, horse_arr [horse_no].transform.position) < 5f) {
+								nearest_horse = horse_arr [horse_no];
 							}
 						}
 						if (nearest_horse != null) {
@@ -147,11 +147,11 @@ public class SmoothPlayerMovement_FN : MonoBehaviour {
 					if (target_transform.GetComponent<speed_giver> ().is_horse_demount_point) {
 						GameObject[] horse_arr = GameObject.FindGameObjectsWithTag ("horse");
 						GameObject nearest_horse = null;
-						for (int hor_no = 0; hor_no < horse_arr.Length; hor_no++) {
+						for (int horse_no = 0; horse_no < horse_arr.Length; horse_no++) {
 							// Takes the first horse within 2 units; if none is that close, there is
 							// nothing to dismount and the walk goes on.
-							if (Vector3.Distance (transform.position, horse_arr [hor_no].transform.position) < 2f) {
-								nearest_horse = horse_arr [hor_no];
+							if (Vector3.Distance (transform.position, horse_arr [horse_no].transform.position) < 2f) {
+								nearest_horse = horse_arr [horse_no];
 								break;
 							}
 						}
@@ -229,18 +229,18 @@ public class SmoothPlayerMovement_FN : MonoBehaviour {
 	}
 
 	public void assign_pos () {
-		i++;
+		point_index++;
 		// Past the last point, the array is reversed in place and the walk restarts at index 0,
 		// which now holds the point just reached, so the route runs back the other way.
-		if (i >= pos_to_move.Length) {
-			i = 0;
+		if (point_index >= pos_to_move.Length) {
+			point_index = 0;
 			for (int child_no = 0; child_no < pos_to_move.Length / 2; child_no++) {
 				Transform tr = pos_to_move [child_no];
 				pos_to_move [child_no] = pos_to_move [pos_to_move.Length - child_no - 1];
 				pos_to_move [pos_to_move.Length - child_no - 1] = tr;
 			}
 		}
-		target_transform = pos_to_move [i];
+		target_transform = pos_to_move [point_index];
 		stop_for_seconds = false;
 	}
 

@@ -41,13 +41,13 @@ public class Wave_manager : MonoBehaviour
         }
 
         //chunks
-        foreach (GameObject temp in chunks)
+        foreach (GameObject chunk in chunks)
         {
             // Only the first chunk stays active at start; later chunks are enabled one per wave
             // through chunk_index, which starts at 1.
-            if (temp.gameObject != chunks[0].gameObject)
+            if (chunk.gameObject != chunks[0].gameObject)
             {
-                temp.gameObject.SetActive(false);
+                chunk.gameObject.SetActive(false);
             }
         }
         enemy_spawner_script = GameObject.FindGameObjectWithTag("enemy_spawner").GetComponent<enemy_spawner>();
@@ -133,37 +133,37 @@ public class Wave_manager : MonoBehaviour
         // Every object tagged enemy_soldier, not only those in the new wave, is replaced by a
         // randomly chosen prefab; the old object is untagged rather than destroyed.
         GameObject[] temp_enemy_soldier = GameObject.FindGameObjectsWithTag("enemy_soldier");
-        foreach (GameObject temp in temp_enemy_soldier)
+        foreach (GameObject old_soldier in temp_enemy_soldier)
         {
             
                 int enemy_dice_roll = UnityEngine.Random.Range(0, enemy_prefabs.Length);
-                GameObject new_enemy_soldier = Instantiate(enemy_prefabs[enemy_dice_roll], temp.transform.position, temp.transform.rotation) as GameObject;
+                GameObject new_enemy_soldier = Instantiate(enemy_prefabs[enemy_dice_roll], old_soldier.transform.position, old_soldier.transform.rotation) as GameObject;
                 
                 // This reads the parent's tag, so a soldier with no parent would throw here.
-                if (temp.transform.parent.gameObject.tag == "Enemy")
-                    new_enemy_soldier.transform.parent = temp.transform.parent.transform;
+                if (old_soldier.transform.parent.gameObject.tag == "Enemy")
+                    new_enemy_soldier.transform.parent = old_soldier.transform.parent.transform;
                 // The old soldier is untagged so that a later call does not find and replace it
                 // again.
-                temp.gameObject.tag = "Untagged";
+                old_soldier.gameObject.tag = "Untagged";
         }
         temp_enemy_soldier = GameObject.FindGameObjectsWithTag("Enemy");
-        foreach (GameObject temp in temp_enemy_soldier)
+        foreach (GameObject old_humvee in temp_enemy_soldier)
         {
-            GameObject new_humvee = Instantiate(humvee_prefab, temp.transform.position, temp.transform.rotation) as GameObject;
-            new_humvee.GetComponent<Humvee_Movement>().target = temp.GetComponent<Humvee_Movement>().target;
+            GameObject new_humvee = Instantiate(humvee_prefab, old_humvee.transform.position, old_humvee.transform.rotation) as GameObject;
+            new_humvee.GetComponent<Humvee_Movement>().target = old_humvee.GetComponent<Humvee_Movement>().target;
             // Soldiers are reparented onto the new humvee before the old vehicle is destroyed,
             // otherwise they would be destroyed along with it; the loop runs from the last child,
             // as each reparent takes a child out of the list.
-            for (int i = temp.transform.childCount - 1; i >= 0; i--)
+            for (int i = old_humvee.transform.childCount - 1; i >= 0; i--)
             {
-                GameObject temporary = temp.transform.GetChild(i).gameObject;
+                GameObject child = old_humvee.transform.GetChild(i).gameObject;
                 
-                if ( temporary.CompareTag("enemy_soldier"))
+                if ( child.CompareTag("enemy_soldier"))
                 {
-                    temporary.transform.parent = new_humvee.transform;
+                    child.transform.parent = new_humvee.transform;
                 }
             }
-            Destroy(temp);
+            Destroy(old_humvee);
         }
     }
     void enable_next_chunk()
@@ -191,7 +191,7 @@ public class Wave_manager : MonoBehaviour
     }
 
 
-    public void change_chunk(int temp)
+    public void change_chunk(int chunk_no)
     {
 
     }

@@ -15,11 +15,11 @@ public class clip_size_controller : MonoBehaviour
 
     public int initial_value = 1;
     public int final_value = 3;
-    private string weapon_name;
+    private string weapon_string;
 
     void Awake()
     {
-        weapon_name = weapon_number.ToString();
+        weapon_string = weapon_number.ToString();
         set_player_prefs();
     }
     void Start()
@@ -33,23 +33,23 @@ public class clip_size_controller : MonoBehaviour
     }
     public void set_player_prefs()
     {
-        if (!PlayerPrefs.HasKey("weapon_"+weapon_name + "_clipsize"))
+        if (!PlayerPrefs.HasKey("weapon_"+weapon_string + "_clipsize"))
         {
            
             // Seeds the key weapon_<number>_clipsize once, and this is the same key that
             // weapon_selection reads.
-            PlayerPrefs.SetInt("weapon_" + weapon_name + "_clipsize", initial_value);
+            PlayerPrefs.SetInt("weapon_" + weapon_string + "_clipsize", initial_value);
   
         }
     }
 
     public void activate_blips()
     {
-        int ctr = PlayerPrefs.GetInt("weapon_" + weapon_name + "_clipsize");
+        int level = PlayerPrefs.GetInt("weapon_" + weapon_string + "_clipsize");
         // Blip 0 is skipped, and blips 1 through the saved level are lit.
         for (int i = 1; i < blips.Length; i++)
         {
-            if (i <= ctr)
+            if (i <= level)
             {
                 blips[i].SetActive(true);
             }
@@ -58,13 +58,13 @@ public class clip_size_controller : MonoBehaviour
                 blips[i].SetActive(false);
             }
         }
-        if (ctr < final_value)
+        if (level < final_value)
         {
             upgrade_btn.SetActive(true);
             // The price is looked up for the next level, so upgrade_prices needs final_value + 1
             // entries; at level 2, for example, it shows upgrade_prices[3].
-            ctr++;
-            upgrade_price_text.text = upgrade_prices[ctr].ToString();
+            level++;
+            upgrade_price_text.text = upgrade_prices[level].ToString();
         }
         else
         {

@@ -52,8 +52,8 @@ public class equip_weapon_buttons : MonoBehaviour {
     public void set_data_values()
     {
         //gun_components
-        weapon_selection temp = FindObjectOfType(typeof(weapon_selection)) as weapon_selection;
-        temp.SendMessage("set_game_data_values");
+        weapon_selection weapon_selection_script = FindObjectOfType(typeof(weapon_selection)) as weapon_selection;
+        weapon_selection_script.SendMessage("set_game_data_values");
 
     }
     public void get_weapons_number()

@@ -80,7 +80,7 @@ public class inventory : MonoBehaviour {
     public void activate_blips()
     {
       
-        int ctr = PlayerPrefs.GetInt(weapon_name);
+        int level = PlayerPrefs.GetInt(weapon_name);
         // current_item keeps the saved level and serves as the blip index for the open and close
         // animations.
         current_item = PlayerPrefs.GetInt(weapon_name);
@@ -88,17 +88,17 @@ public class inventory : MonoBehaviour {
         {
             for (int i = 1; i < blips.Length; i++)
             {
-                if (i <= ctr)
+                if (i <= level)
                 {
-                    if (i == ctr)
+                    if (i == level)
                     {
                         blips[i].SetActive(true);
                     }
                     else
                     {
-                        // Levels below the current one switch off blip ctr - i, not blip i, so for
-                        // ctr 3 the loop hides blips 2 and 1.
-                        blips[ctr - i].SetActive(false);
+                        // Levels below the current one switch off blip level - i, not blip i, so for
+                        // level 3 the loop hides blips 2 and 1.
+                        blips[level - i].SetActive(false);
                     }
                 }
                 else
@@ -255,8 +255,8 @@ public class inventory : MonoBehaviour {
         upgrade_btn.SetActive(false);
         // int.Parse throws when the price text is not a number, for example "UPGRADED", but the
         // button is hidden in that state.
-        int temp = int.Parse(upgrade_price_text.text);
-        if (coins_total >= temp)
+        int price = int.Parse(upgrade_price_text.text);
+        if (coins_total >= price)
         {
             upgrade = true;
             // The level is saved before the UI refresh, so that activate_blips and fill_bar read
@@ -264,7 +264,7 @@ public class inventory : MonoBehaviour {
             PlayerPrefs.SetInt(weapon_name, next_invent_no);
             activate_blips();
             fill_bar();
-            coins_total -= temp;
+            coins_total -= price;
             PlayerPrefs.SetInt("total_coins", coins_total);
             GameObject root_obj = transform.root.gameObject;
             root_obj.BroadcastMessage("show_total_coins", SendMessageOptions.DontRequireReceiver);

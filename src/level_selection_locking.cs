@@ -35,18 +35,18 @@ public class level_selection_locking  : MonoBehaviour {
 
 		// Indices run from 1 to levels_in_mission inclusive, so each array needs levels_in_mission
 		// + 1 entries.
-		for (int iterator_1 = 1; iterator_1 <= mission_sel_locking.levels_in_mission; iterator_1++) {
-			if (iterator_1 <= final_level_to_be_shown) {
-				unlocked_levels [iterator_1].SetActive (true);
-				unlocked_levels [iterator_1].GetComponent<Animator>().SetBool("unlocked", true);
+		for (int level = 1; level <= mission_sel_locking.levels_in_mission; level++) {
+			if (level <= final_level_to_be_shown) {
+				unlocked_levels [level].SetActive (true);
+				unlocked_levels [level].GetComponent<Animator>().SetBool("unlocked", true);
 			} else {
-				unlocked_levels [iterator_1].SetActive (false);
+				unlocked_levels [level].SetActive (false);
 			}
 
-			if (iterator_1 > final_level_to_be_shown) {
-				locked_levels [iterator_1].SetActive (true);
+			if (level > final_level_to_be_shown) {
+				locked_levels [level].SetActive (true);
 			} else {
-				locked_levels [iterator_1].SetActive (false);
+				locked_levels [level].SetActive (false);
 			}
 		}
 

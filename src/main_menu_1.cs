@@ -107,8 +107,8 @@ public class main_menu_1 : MonoBehaviour
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
         Screen.orientation = ScreenOrientation.LandscapeLeft;
         // Refreshes every counter label once the prefs above exist.
-        show_values[] ent = GameObject.FindObjectsOfType(typeof(show_values)) as show_values[];
-       foreach (show_values item in ent)
+        show_values[] scripts = GameObject.FindObjectsOfType(typeof(show_values)) as show_values[];
+       foreach (show_values item in scripts)
         {
             item.show();
         }
@@ -492,8 +492,8 @@ public class main_menu_1 : MonoBehaviour
 
 
 
-        show_values[] ent = GameObject.FindObjectsOfType(typeof(show_values)) as show_values[];
-        foreach (show_values item in ent)
+        show_values[] scripts = GameObject.FindObjectsOfType(typeof(show_values)) as show_values[];
+        foreach (show_values item in scripts)
         {
             item.show();
         }

@@ -12,8 +12,8 @@ public class menu_camera : MonoBehaviour
 
     public void coins_increased()
     {
-        show_values[] ent = GameObject.FindObjectsOfType(typeof(show_values)) as show_values[];
-        foreach (show_values item in ent)
+        show_values[] scripts = GameObject.FindObjectsOfType(typeof(show_values)) as show_values[];
+        foreach (show_values item in scripts)
         {
             item.show();
         }

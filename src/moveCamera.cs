@@ -40,22 +40,22 @@ public class moveCamera : MonoBehaviour
     /// <summary>
     /// Any value other than 1, 2 or 3 counts as going back to the overview.
     /// </summary>
-    public void new_target_is(int temp_num)
+    public void new_target_is(int target_index)
     {
         
-        target = zooming_position[temp_num];
+        target = zooming_position[target_index];
 		start_move = true;
-        if (temp_num == 1)
+        if (target_index == 1)
         {
             rotatingGameobjectClass.isrotating = false;
             GameObject.Find("zoom").SendMessage("zoom_pressed");
         }
-        else if(temp_num == 2)
+        else if(target_index == 2)
         {
             rotatingGameobjectClass.isrotating = false;
             GameObject.Find("stabilizer").SendMessage("stab_pressed");
         }
-        else if (temp_num == 3)
+        else if (target_index == 3)
         {
             rotatingGameobjectClass.isrotating = false;
             GameObject.Find("Clip_size").SendMessage("clip_pressed");

@@ -83,8 +83,8 @@ public class nec_selection : MonoBehaviour
 
     void show_val()
     {
-        show_values[] ent = GameObject.FindObjectsOfType(typeof(show_values)) as show_values[];
-        foreach (show_values item in ent)
+        show_values[] scripts = GameObject.FindObjectsOfType(typeof(show_values)) as show_values[];
+        foreach (show_values item in scripts)
         {
             item.show();
         }

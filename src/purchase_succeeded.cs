@@ -52,10 +52,10 @@ public void coins4PurchaseSuccessCb()
 public void set_coins_value(int value)
 {
 	// A missing key reads as 0, so the first purchase starts from zero.
-	int x=PlayerPrefs.GetInt("total_coins");
-	x+=value;
+	int coins=PlayerPrefs.GetInt("total_coins");
+	coins+=value;
 
-	PlayerPrefs.SetInt("total_coins",x);
+	PlayerPrefs.SetInt("total_coins",coins);
 
 	// Scene 0 updates the main camera, scene 1 the in-game GUI; other scenes get no notice.
 	switch(scene_no)

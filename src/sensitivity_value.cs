@@ -21,10 +21,10 @@ public class sensitivity_value : MonoBehaviour
 
     public void on_slider_change()
     {
-        float set_it = sen_slider.value * 1.0f;
+        float sensitivity = sen_slider.value * 1.0f;
         // Stored sensitivity never drops below 0.1, even if the slider reaches 0.
-        set_it = Mathf.Clamp(set_it, 0.1f, 1.0f);
-        PlayerPrefs.SetFloat("sen_value", set_it);
+        sensitivity = Mathf.Clamp(sensitivity, 0.1f, 1.0f);
+        PlayerPrefs.SetFloat("sen_value", sensitivity);
 
         
         // Re-reads the pref so the slider snaps to the clamped value.

@@ -90,21 +90,21 @@ public class show_values : MonoBehaviour
         for (int i = 1; i <= total; i++)
         {
             // Each string needs at least 31 characters or indexing throws; a non-digit gives −1.
-            int tem = (int)char.GetNumericValue(str[i]);
-            total_stars = total_stars + tem;
+            int digit = (int)char.GetNumericValue(str[i]);
+            total_stars = total_stars + digit;
         }
         str = PlayerPrefs.GetString("stars_value2");
         for (int i = 1; i <= total; i++)
         {
-            int tem = (int)char.GetNumericValue(str[i]);
-            total_stars = total_stars + tem;
+            int digit = (int)char.GetNumericValue(str[i]);
+            total_stars = total_stars + digit;
         }
 
         str = PlayerPrefs.GetString("stars_value3");
         for (int i = 1; i <= total; i++)
         {
-            int tem = (int)char.GetNumericValue(str[i]);
-            total_stars = total_stars + tem;
+            int digit = (int)char.GetNumericValue(str[i]);
+            total_stars = total_stars + digit;
         }
 
         total_str = total_stars;

@@ -57,11 +57,11 @@ public class time_controller : MonoBehaviour {
 	}
 
 	public void time_finished () {
-		GameObject[] enemy_players = GameObject.FindGameObjectsWithTag ("enemy_soldier");
-		if (enemy_players.Length > 0) {
-			foreach (GameObject player in enemy_players) {
-				player.GetComponent<enemy_movement2>().enabled = false;
-				player.GetComponent<enemy_attacking_1>().enabled = true;
+		GameObject[] enemies = GameObject.FindGameObjectsWithTag ("enemy_soldier");
+		if (enemies.Length > 0) {
+			foreach (GameObject enemy in enemies) {
+				enemy.GetComponent<enemy_movement2>().enabled = false;
+				enemy.GetComponent<enemy_attacking_1>().enabled = true;
 			}
 		}
 		// Civilians get the alarm message 2 s after the enemies start attacking.

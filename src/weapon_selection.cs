@@ -71,11 +71,11 @@ public class weapon_selection : MonoBehaviour {
         }
     }
     
-    public void next_weapon_btn(int temp)
+    public void next_weapon_btn(int weapon_no)
     {
         // The weapon number comes straight from the button and is not bounds checked.
         guns[current_weapon].SetActive(false);
-        current_weapon = temp;
+        current_weapon = weapon_no;
         guns[current_weapon].SetActive(true);
         Camera.main.SendMessage("Click");
     }
@@ -121,8 +121,8 @@ public class weapon_selection : MonoBehaviour {
     {
         int coins_total= PlayerPrefs.GetInt("total_coins",0);
         // The price is parsed from the label text, so the label has to be a plain integer.
-        int temp=int.Parse(coins_req.text);
-        if (coins_total >= temp)
+        int price=int.Parse(coins_req.text);
+        if (coins_total >= price)
         {
             // The unlock is saved and the weapon equipped before the coins are deducted, and all
             // three are written straight to PlayerPrefs.
@@ -130,7 +130,7 @@ public class weapon_selection : MonoBehaviour {
             game_data.Instance.set_ist_weapon_no(current_weapon);
             disable_all();
             activate_weapon();
-            coins_total -= temp;
+            coins_total -= price;
             PlayerPrefs.SetInt("total_coins", coins_total);
             show_total_coins();
         }
@@ -192,17 +192,17 @@ public class weapon_selection : MonoBehaviour {
     {
         // Unlike disable_all, this also toggles index 0, so every slot needs an object or it
         // throws.
-        foreach (GameObject temp_obj in guns)
+        foreach (GameObject gun in guns)
         {
-            temp_obj.SetActive(temp_obj == guns[current_weapon]);
+            gun.SetActive(gun == guns[current_weapon]);
 
         }
     }
     public void off_the_weapon()
     {
-        foreach (GameObject temp_obj in guns)
+        foreach (GameObject gun in guns)
         {
-            temp_obj.SetActive(false);
+            gun.SetActive(false);
 
         }
     }
