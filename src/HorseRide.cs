@@ -28,7 +28,7 @@ public class HorseRide : MonoBehaviour
 		if(!wait_for_assign)
 		{
 			// Moves at a fixed 5 units per second.
-			transform.position=Vector3.MoveTowards(transform.position,horse_mount_point.transform.position, 5*Time.deltaTime);
+			transform.position=Vector3.MoveTowards(transform.position,horse_mount_point.position, 5*Time.deltaTime);
 		}
 	}
 }

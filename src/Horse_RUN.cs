@@ -39,8 +39,8 @@ public class Horse_RUN : MonoBehaviour
                 // each frame.
                 if ( transform.parent.tag == "Player")
                 {
-                    transform.position = transform.parent.transform.position;
-                    transform.rotation = transform.parent.transform.rotation;
+                    transform.position = transform.parent.position;
+                    transform.rotation = transform.parent.rotation;
                 }
             }
         }

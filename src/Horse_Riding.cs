@@ -82,7 +82,7 @@ public class Horse_Riding : MonoBehaviour
             // GetChild throws.
             New_Player_Position = New_Player_Position_GO.transform.GetChild(Next_Position_Num).gameObject;
             // Moves 5 units per second, about 0.083 units per frame at 60 fps.
-            transform.position = Vector3.MoveTowards(transform.position, Horse_Mount_Position.transform.position, (5) * Time.deltaTime);
+            transform.position = Vector3.MoveTowards(transform.position, Horse_Mount_Position.transform.position, 5 * Time.deltaTime);
             
             Quaternion rot = Quaternion.LookRotation(Horse_Mount_Position.transform.position - transform.position);
             transform.rotation = Quaternion.Slerp(transform.rotation, rot, Time.deltaTime * 1f);
@@ -104,7 +104,7 @@ public class Horse_Riding : MonoBehaviour
                 
                 Camera.main.GetComponent<SmoothCameraWithBumper>().target = Horse_GO.GetComponent<Horse_RUN>().temp_cam_pos;
                 // Detached while mounting; set_cam_pos_parent reattaches it to the horse.
-                Horse_GO.GetComponent<Horse_RUN>().temp_cam_pos.gameObject.transform.parent = null;
+                Horse_GO.GetComponent<Horse_RUN>().temp_cam_pos.parent = null;
                 transform.position = Horse_Mount_Position.transform.position;
                 transform.rotation = Horse_Mount_Position.transform.rotation;
                 Ride_Horse();
@@ -127,13 +127,13 @@ public class Horse_Riding : MonoBehaviour
                 // horse moves but cannot tip.
                 Horse_GO.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotation;
                 Horse_GO.GetComponent<Horse_RUN>().horse_dust.SetActive(true);
-                Horse_GO.GetComponent<Horse_RUN>().horse_dust.gameObject.GetComponent<ParticleSystem>().Play();
+                Horse_GO.GetComponent<Horse_RUN>().horse_dust.GetComponent<ParticleSystem>().Play();
             }
 
             // Rotation copies the path follower exactly, while position chases it at 5 units per
             // second.
             transform.eulerAngles = new Vector3(pathPosition.transform.eulerAngles.x, pathPosition.transform.eulerAngles.y, pathPosition.transform.eulerAngles.z);
-           transform.position = Vector3.MoveTowards(transform.position, pathPosition.transform.position, (5) * Time.deltaTime);
+           transform.position = Vector3.MoveTowards(transform.position, pathPosition.transform.position, 5 * Time.deltaTime);
 
 
            
@@ -152,7 +152,7 @@ public class Horse_Riding : MonoBehaviour
                 Run_Horse = false;
                 // Stop_Horse resets Horse_RUN's once flag so a later ride can gallop again.
                 Horse_GO.GetComponent<Horse_RUN>().Stop_Horse();
-                Horse_GO.GetComponent<Horse_RUN>().horse_dust.gameObject.GetComponent<ParticleSystem>().Stop();
+                Horse_GO.GetComponent<Horse_RUN>().horse_dust.GetComponent<ParticleSystem>().Stop();
                 m_Animator.SetTrigger("LeftDismount");
                 StartFadeForFirst();
             }
@@ -172,7 +172,7 @@ public class Horse_Riding : MonoBehaviour
         {
             // Looked up every frame, and needs a glow_weapon object with at least one child.
             GameObject target = GameObject.FindGameObjectWithTag("glow_weapon").transform.GetChild(0).gameObject;
-            transform.position = Vector3.MoveTowards(transform.position, target.transform.position, (5) * Time.deltaTime);
+            transform.position = Vector3.MoveTowards(transform.position, target.transform.position, 5 * Time.deltaTime);
 
 
             Quaternion rot = Quaternion.LookRotation(target.transform.position - transform.position);
@@ -185,7 +185,7 @@ public class Horse_Riding : MonoBehaviour
     }
     public void set_cam_pos_parent()
     {
-        Horse_GO.GetComponent<Horse_RUN>().temp_cam_pos.gameObject.transform.parent = Horse_GO.transform;
+        Horse_GO.GetComponent<Horse_RUN>().temp_cam_pos.parent = Horse_GO.transform;
         Camera.main.GetComponent<SmoothCameraWithBumper>().target = temp_cam_pos;
     }
     /// <summary>
@@ -214,7 +214,7 @@ public class Horse_Riding : MonoBehaviour
     public void Set_Player_Mount_Position()
     {
         // Parenting lets Horse_RUN copy the player's pose every frame.
-        Horse_GO.transform.parent = gameObject.transform;
+        Horse_GO.transform.parent = transform;
 
         startFollowing = true;
     }

@@ -219,9 +219,8 @@ public class InGameGUI : MonoBehaviour
 		//Update soldier killed...
 		update_soldier_killed ();
 		//This is For changing health..
-		int temp = 0;
 		// Damage 0 gives 100 health, a full bar and no armour label.
-		health_changes (temp);
+		health_changes (0);
 
 		env_script = GameObject.FindGameObjectWithTag ("env").GetComponent<array_start_pos> ();
 	}
@@ -515,11 +514,11 @@ public class InGameGUI : MonoBehaviour
 		total_coins = (soldier_killed * coins_per_soldier) + (infantry_units_killed * 5)
 		+ (heli_destroyed * 10);
 		if (GameObject.FindGameObjectWithTag ("env") != null) {
-			GameObject.FindGameObjectWithTag ("env").gameObject.SetActive (false);
+			GameObject.FindGameObjectWithTag ("env").SetActive (false);
 		}
 
 		if (GameObject.FindGameObjectWithTag ("first_person") != null) {
-			GameObject.FindGameObjectWithTag ("first_person").gameObject.SetActive (false);
+			GameObject.FindGameObjectWithTag ("first_person").SetActive (false);
 		}
 
 		if (game_status) {
@@ -755,7 +754,7 @@ public class InGameGUI : MonoBehaviour
 
 		doubled_panel.SetActive (true);
 		total_coins = total_coins + total_coins;
-		double_coins_text.text = (total_coins).ToString ();
+		double_coins_text.text = total_coins.ToString ();
 		game_end_total_coins.text = total_coins.ToString ();
 	}
 

@@ -42,7 +42,7 @@ public class SmoothPlayerMovement_FN : MonoBehaviour {
 		for (int child_no = 0; child_no < horse.transform.childCount; child_no++) {
 			Transform child_tr = horse.transform.GetChild (child_no);
 			if (child_tr.tag == "horse_dust") {
-				child_tr.gameObject.GetComponent<ParticleSystem> ().Play ();
+				child_tr.GetComponent<ParticleSystem> ().Play ();
 				break;
 			}
 		}
@@ -56,7 +56,7 @@ public class SmoothPlayerMovement_FN : MonoBehaviour {
 		for (int child_no = 0; child_no < horse.transform.childCount; child_no++) {
 			Transform child_tr = horse.transform.GetChild (child_no);
 			if (child_tr.tag == "horse_dust") {
-				child_tr.gameObject.GetComponent<ParticleSystem> ().Stop ();
+				child_tr.GetComponent<ParticleSystem> ().Stop ();
 				break;
 			}
 		}
@@ -85,8 +85,8 @@ public class SmoothPlayerMovement_FN : MonoBehaviour {
 			if (child_tr.tag == "horse_mount_point") {
 				// Moves the mount point itself 1 unit along +x and -z, so the player is placed
 				// beside the horse rather than on it.
-				Vector3 new_pos = new Vector3 (child_tr.transform.position.x + 1, child_tr.transform.position.y, child_tr.transform.position.z-1);
-				child_tr.transform.position = new_pos;
+				Vector3 new_pos = new Vector3 (child_tr.position.x + 1, child_tr.position.y, child_tr.position.z-1);
+				child_tr.position = new_pos;
 				GetComponent<HorseRide> ().enabled = true;
 				SendMessage ("SetMountPoint", child_tr);
 				break;
@@ -117,7 +117,7 @@ public class SmoothPlayerMovement_FN : MonoBehaviour {
 			float step = speed * Time.deltaTime;
 			// Position moves at a fixed speed while rotation only eases toward the target, scaled
 			// by damping.
-			this.transform.position = Vector3.MoveTowards (this.transform.position , target_transform.transform.position, step);
+			this.transform.position = Vector3.MoveTowards (this.transform.position , target_transform.position, step);
 			Quaternion _lookRotation = Quaternion.LookRotation(target_transform.position - this.transform.position);
 			transform.rotation = Quaternion.Slerp(transform.rotation, _lookRotation, Time.deltaTime*damping);
 			counter++;

@@ -33,7 +33,7 @@ public class Wave_manager : MonoBehaviour
         {
             if (temp_tower != null && tower_castle_index >= 0 && tower_castle_index < tower_pos.Length)
             {
-                GameObject new_towers = Instantiate(temp_tower, tower_pos[tower_castle_index].position, tower_pos[tower_castle_index].rotation) as GameObject;
+                Instantiate(temp_tower, tower_pos[tower_castle_index].position, tower_pos[tower_castle_index].rotation);
                 tower_castle_index++;
             }
             if (tower_castle_index >= tower_pos.Length)
@@ -45,9 +45,9 @@ public class Wave_manager : MonoBehaviour
         {
             // Only the first chunk stays active at start; later chunks are enabled one per wave
             // through chunk_index, which starts at 1.
-            if (chunk.gameObject != chunks[0].gameObject)
+            if (chunk != chunks[0])
             {
-                chunk.gameObject.SetActive(false);
+                chunk.SetActive(false);
             }
         }
         enemy_spawner_script = GameObject.FindGameObjectWithTag("enemy_spawner").GetComponent<enemy_spawner>();
@@ -61,11 +61,9 @@ public class Wave_manager : MonoBehaviour
 
     public void enable_next_wave()
     {
-        int wave_length = wave.Length;
-
         // Once every wave has been used, no wave is activated and the game manager is told that
         // all waves are done.
-        if (wave.Length == 0 || wave_length <= wave_count)
+        if (wave.Length == 0 || wave.Length <= wave_count)
         {
             GameManager.waves_completed=true;
             return;
@@ -141,10 +139,10 @@ public class Wave_manager : MonoBehaviour
                 
                 // This reads the parent's tag, so a soldier with no parent would throw here.
                 if (old_soldier.transform.parent.gameObject.tag == "Enemy")
-                    new_enemy_soldier.transform.parent = old_soldier.transform.parent.transform;
+                    new_enemy_soldier.transform.parent = old_soldier.transform.parent;
                 // The old soldier is untagged so that a later call does not find and replace it
                 // again.
-                old_soldier.gameObject.tag = "Untagged";
+                old_soldier.tag = "Untagged";
         }
         temp_enemy_soldier = GameObject.FindGameObjectsWithTag("Enemy");
         foreach (GameObject old_humvee in temp_enemy_soldier)

@@ -20,10 +20,9 @@ public class bar_fill : MonoBehaviour {
 
     void Awake()
     {
-        string temp_weapon_number = weapon_number.ToString();
         // The key has the form weapon_<number>_<inventory_name>, for example weapon_2_zoom, and is
         // shared with inventory.
-        weapon_name = "weapon_" + temp_weapon_number + "_" + inventory_name;
+        weapon_name = "weapon_" + weapon_number + "_" + inventory_name;
         set_player_prefs();
 
     }

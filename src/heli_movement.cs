@@ -17,7 +17,7 @@ public class heli_movement : MonoBehaviour
 
 		// GetComponentsInChildren includes the parent itself at index 0, so index 1 is the first
 		// child waypoint.
-		target_transform = way_points[1].transform;
+		target_transform = way_points[1];
 		
 	}
 

@@ -32,10 +32,9 @@ public class inventory : MonoBehaviour {
 
     void Awake()
     {
-        string temp_weapon_number = weapon_number.ToString();
         // Unlike bar_fill, this does not seed the key, so GetInt returns 0 until a bar_fill or a
         // purchase has written it.
-        weapon_name = "weapon_" + temp_weapon_number + "_" + inventory_name;
+        weapon_name = "weapon_" + weapon_number + "_" + inventory_name;
     }
 
     void OnEnable()

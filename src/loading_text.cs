@@ -85,8 +85,7 @@ public class loading_text : MonoBehaviour
 			float progress = Mathf.Clamp01 (ao.progress / 0.9f);
 			loading_bar.fillAmount = progress;
 			//Calculate percentage...
-			float progress_float = progress * 100;
-			int percentage = (int)progress_float;
+			int percentage = (int)(progress * 100);
 			if (ao.progress == 0.9f) {
 				// After reaching 0.9, the bar holds at 99% for about 15 frames before the new
 				// scene is allowed to activate.

@@ -33,7 +33,7 @@ public class moveCamera : MonoBehaviour
             // Lerping by a fraction of the remaining distance each frame eases the camera in
             // without ever ending the move.
             transform.position = Vector3.Lerp(transform.position, target.position, speed * Time.deltaTime);
-            float distance_remainder = Vector3.Distance(transform.position, target.transform.position);
+            float distance_remainder = Vector3.Distance(transform.position, target.position);
         }
 	}
 

@@ -125,8 +125,7 @@ if(overall_damage>=100)
 	
 	if(GameObject.FindGameObjectWithTag("ingamegui")!=null)
 	{
-	GameObject  gui_obj = GameObject.FindGameObjectWithTag("ingamegui");
-		gui_obj.SendMessage("player_dead");
+	GameObject.FindGameObjectWithTag("ingamegui").SendMessage("player_dead");
 	}
 	
 	if(!is_tank)

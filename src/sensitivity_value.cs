@@ -21,7 +21,7 @@ public class sensitivity_value : MonoBehaviour
 
     public void on_slider_change()
     {
-        float sensitivity = sen_slider.value * 1.0f;
+        float sensitivity = sen_slider.value;
         // Stored sensitivity never drops below 0.1, even if the slider reaches 0.
         sensitivity = Mathf.Clamp(sensitivity, 0.1f, 1.0f);
         PlayerPrefs.SetFloat("sen_value", sensitivity);
@@ -43,7 +43,6 @@ public class sensitivity_value : MonoBehaviour
         else
         {
             value = PlayerPrefs.GetFloat("sen_value");
-            value = value / 1;
         }
         //show slider value
         sen_slider.value = value;

@@ -73,7 +73,7 @@ public class zombie_boss_throw : MonoBehaviour
     }
     public void destroy_all_enemies()
     {
-        GameObject exp = (GameObject)Instantiate(explosion, transform.position, Quaternion.identity);
+        Instantiate(explosion, transform.position, Quaternion.identity);
 
         GameObject[] enemies = GameObject.FindGameObjectsWithTag("enemy_soldier");
         if (enemies.Length > 0)
