@@ -43,7 +43,7 @@ public class ComponentTests
     }
 
     [Fact]
-    public void G9_the_walker_mounts_rides_and_dismounts_the_horse_then_hands_over_at_an_action_point()
+    public void the_walker_mounts_rides_and_dismounts_the_horse_then_hands_over_at_an_action_point()
     {
         GameObject horse = null;
         SmoothPlayerMovement_FN walker = walk(p =>
@@ -77,7 +77,7 @@ public class ComponentTests
     }
 
     [Fact]
-    public void G9_horse_points_with_no_horse_in_reach_are_walked_past()
+    public void horse_points_with_no_horse_in_reach_are_walked_past()
     {
         SmoothPlayerMovement_FN walker = walk(p =>
         {
@@ -92,7 +92,7 @@ public class ComponentTests
     }
 
     [Fact]
-    public void G9_a_stab_point_holds_the_walker_until_stab_manager_ends_the_stab()
+    public void a_stab_point_holds_the_walker_until_stab_manager_ends_the_stab()
     {
         GameObject victim = null;
         SmoothPlayerMovement_FN walker = walk(p =>
@@ -123,7 +123,7 @@ public class ComponentTests
     }
 
     [Fact]
-    public void G9_chunk_points_fade_and_change_speed_and_a_tank_point_hands_over_to_the_tank()
+    public void chunk_points_fade_and_change_speed_and_a_tank_point_hands_over_to_the_tank()
     {
         receiver env = null;
         SmoothPlayerMovement_FN walker = walk(p =>
@@ -152,7 +152,7 @@ public class ComponentTests
     }
 
     [Fact]
-    public void G10_the_stab_the_action_point_the_wave_and_the_tank_point_switch_the_player()
+    public void the_stab_the_action_point_the_wave_and_the_tank_point_switch_the_player()
     {
         Wave_manager waves = null;
         SmoothPlayerMovement_FN walker = walk(p =>
@@ -187,7 +187,7 @@ public class ComponentTests
     }
 
     [Fact]
-    public void G9_the_route_runs_back_from_its_end_and_a_glowing_weapon_is_picked_up()
+    public void the_route_runs_back_from_its_end_and_a_glowing_weapon_is_picked_up()
     {
         SmoothPlayerMovement_FN walker = walk(p =>
         {
@@ -205,7 +205,7 @@ public class ComponentTests
     }
 
     [Fact]
-    public void G15_the_helicopter_levels_flies_to_its_first_wandering_point_then_wanders()
+    public void the_helicopter_levels_flies_to_its_first_wandering_point_then_wanders()
     {
         fresh();
         GameObject heli = null;
@@ -237,7 +237,7 @@ public class ComponentTests
     }
 
     [Fact]
-    public void G16_timed_behaviours_flash_hide_remove_and_play_once()
+    public void timed_behaviours_flash_hide_remove_and_play_once()
     {
         fresh();
         GameObject light = null, hider = null, remover = null, anim = null;
@@ -272,7 +272,7 @@ public class ComponentTests
     }
 
     [Fact]
-    public void G16_scene_helpers_tag_hide_strip_toggle_and_start_shooting()
+    public void scene_helpers_tag_hide_strip_toggle_and_start_shooting()
     {
         fresh();
         GameObject tagged = null, mini = null, body = null, shooter = null;
@@ -321,7 +321,7 @@ public class ComponentTests
     }
 
     [Fact]
-    public void G16_small_movers_tell_sides_drift_spin_sway_and_spawn()
+    public void small_movers_tell_sides_drift_spin_sway_and_spawn()
     {
         fresh();
         LeftRightTest side = null;
@@ -366,7 +366,7 @@ public class ComponentTests
     }
 
     [Fact]
-    public void G16_the_tutorial_sends_each_enemy_a_hint_that_flies_to_it()
+    public void the_tutorial_sends_each_enemy_a_hint_that_flies_to_it()
     {
         fresh();
         tut_manager manager = null;
@@ -392,7 +392,7 @@ public class ComponentTests
     }
 
     [Fact]
-    public void G16_stab_manager_shows_the_knife_and_plays_its_sounds()
+    public void stab_manager_shows_the_knife_and_plays_its_sounds()
     {
         fresh();
         stab_manager stab = null;

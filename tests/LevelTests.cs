@@ -27,7 +27,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void G1_level_start_shows_full_health_items_music_and_time()
+    public void level_start_shows_full_health_items_music_and_time()
     {
         level();
         Assert.Equal(1f, health);
@@ -40,7 +40,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void G2_pause_stops_time_resume_restarts_it_and_next_opens_level_selection()
+    public void pause_stops_time_resume_restarts_it_and_next_opens_level_selection()
     {
         level();
         run("click pause_btn ingamegui paused_btn_pressed");
@@ -61,7 +61,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void G2_home_goes_back_to_the_menu()
+    public void home_goes_back_to_the_menu()
     {
         level();
         run("click pause_btn ingamegui paused_btn_pressed", "click home_btn ingamegui home_btn_pressed", "frames 30");
@@ -71,7 +71,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void G3_time_up_sets_enemies_attacking_alerts_civilians_and_loses_the_level()
+    public void time_up_sets_enemies_attacking_alerts_civilians_and_loses_the_level()
     {
         level();
         receiver civilian = null;
@@ -109,7 +109,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void G4_hits_land_outside_the_invulnerable_window_and_100_damage_fails_the_level()
+    public void hits_land_outside_the_invulnerable_window_and_100_damage_fails_the_level()
     {
         level(3);
         player_damage_controller player = get<player_damage_controller>("first_person");
@@ -134,7 +134,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void G4_armour_shows_above_100_and_the_medic_kit_heals_or_opens_its_store_tab()
+    public void armour_shows_above_100_and_the_medic_kit_heals_or_opens_its_store_tab()
     {
         level(3);
         gui.health_changes(-30);
@@ -153,7 +153,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void G4_kill_the_player_drops_a_ragdoll_at_the_start_and_fails_the_level()
+    public void kill_the_player_drops_a_ragdoll_at_the_start_and_fails_the_level()
     {
         level(3);
         // The damage overlay is optional: a rig without one pauses and dies the same.
@@ -170,7 +170,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void G5_an_air_strike_kills_the_enemies_after_a_second_and_then_opens_its_store_tab()
+    public void an_air_strike_kills_the_enemies_after_a_second_and_then_opens_its_store_tab()
     {
         level();
         run("click air_strike_btn ingamegui air_strike_pressed", "frames 30");
@@ -186,7 +186,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void G5_custom_airstrike_fades_and_hides_the_hud_and_the_player()
+    public void custom_airstrike_fades_and_hides_the_hud_and_the_player()
     {
         level();
         run("click air_strike_btn ingamegui custom_airstrike");
@@ -195,7 +195,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void G6_a_first_win_of_the_highest_level_pays_double_and_unlocks_the_next()
+    public void a_first_win_of_the_highest_level_pays_double_and_unlocks_the_next()
     {
         level();
         GameManager.soldier_killed = 10;
@@ -214,7 +214,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void G6_a_replay_pays_a_small_random_reward_and_unlocks_nothing()
+    public void a_replay_pays_a_small_random_reward_and_unlocks_nothing()
     {
         level(2);
         PlayerPrefs.SetInt("levels_unlocked", 5);
@@ -226,7 +226,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void G6_the_reward_video_doubles_and_a_share_adds_100()
+    public void the_reward_video_doubles_and_a_share_adds_100()
     {
         level();
         GameManager.soldier_killed = 4;
@@ -244,7 +244,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void G6_prompts_ask_for_a_like_then_a_rating_then_a_share_every_third_time()
+    public void prompts_ask_for_a_like_then_a_rating_then_a_share_every_third_time()
     {
         level(2);
         PlayerPrefs.SetString("like_game", "");
@@ -261,7 +261,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void G6_a_lost_level_offers_the_store_returns_to_the_fail_panel_and_opens_links()
+    public void a_lost_level_offers_the_store_returns_to_the_fail_panel_and_opens_links()
     {
         level();
         GameManager.soldier_killed = 3;
@@ -280,7 +280,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void G7_clearing_the_opening_enemies_releases_the_wave_and_clearing_it_wins()
+    public void clearing_the_opening_enemies_releases_the_wave_and_clearing_it_wins()
     {
         level();
         Assert.Equal(1, count("tower(Clone)"));
@@ -313,7 +313,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void G7_a_tank_keeps_its_view_shown_waves_count_and_the_previous_chunk_goes()
+    public void a_tank_keeps_its_view_shown_waves_count_and_the_previous_chunk_goes()
     {
         level();
         player_switcher.tank_action_started = true;
@@ -334,7 +334,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void G8_the_player_rides_the_horse_to_the_marker_and_runs_to_the_glowing_weapon()
+    public void the_player_rides_the_horse_to_the_marker_and_runs_to_the_glowing_weapon()
     {
         level();
         Vector3 pickup = obj("weapon_cam_point").transform.position;
@@ -372,7 +372,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void G11_bullets_hurt_by_tag_and_a_helicopter_takes_a_killing_hit_with_a_spark()
+    public void bullets_hurt_by_tag_and_a_helicopter_takes_a_killing_hit_with_a_spark()
     {
         level();
         GameObject spark = Engine.prefab(make("spark"));
@@ -401,7 +401,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void G11_a_homing_missile_kills_what_it_hits_and_a_rocket_blast_hurts_by_distance()
+    public void a_homing_missile_kills_what_it_hits_and_a_rocket_blast_hurts_by_distance()
     {
         level();
         my_missile missile = null;
@@ -431,7 +431,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void G11_a_thrown_shell_arcs_to_the_grenade_point_and_blasts_in_three_dimensions()
+    public void a_thrown_shell_arcs_to_the_grenade_point_and_blasts_in_three_dimensions()
     {
         level();
         enemy_damage_controller near = null, behind = null, far = null;
@@ -455,7 +455,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void G11_rocket_counts_and_the_saved_rockets_only_go_down()
+    public void rocket_counts_and_the_saved_rockets_only_go_down()
     {
         level();
         gui.update_rocket_value(3);
@@ -480,7 +480,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void G12_night_vision_toggles_enemy_glow_and_the_camera_filters()
+    public void night_vision_toggles_enemy_glow_and_the_camera_filters()
     {
         level();
         night_vision_effect_on_off night_vision = get<night_vision_effect_on_off>("night_vision");
@@ -500,7 +500,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void G13_the_level_tutorial_steps_through_its_prompts_and_freezes_the_soldier_aimed_at()
+    public void the_level_tutorial_steps_through_its_prompts_and_freezes_the_soldier_aimed_at()
     {
         level(1, tut: 0);
         tutorial tut = get<tutorial>("tutorial");
@@ -533,7 +533,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void G13_the_level_1_tutorial_spares_the_player_and_level_2_starts_hurt()
+    public void the_level_1_tutorial_spares_the_player_and_level_2_starts_hurt()
     {
         level(1, tut: 0);
         get<player_damage_controller>("first_person").make_damage(50);
@@ -543,7 +543,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void G14_the_music_swaps_to_the_alarm_once()
+    public void the_music_swaps_to_the_alarm_once()
     {
         level();
         AudioSource source = get<AudioSource>("ingame_music");

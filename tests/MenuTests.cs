@@ -7,7 +7,7 @@ using static play;
 public class MenuTests
 {
     [Fact]
-    public void M1_first_launch_seeds_defaults_once_and_a_return_opens_level_selection()
+    public void first_launch_seeds_defaults_once_and_a_return_opens_level_selection()
     {
         menu();
         Assert.Equal(new[] { "10", "1", "1" }, new[] { text("coins_count"), text("airstrike_count"), text("medic_count") });
@@ -29,7 +29,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M2_panels_open_and_close_and_exit_quits_once_rated()
+    public void panels_open_and_close_and_exit_quits_once_rated()
     {
         menu();
         run("click play_btn menu play_btn_presssed", "click mission_0 menu mission_btn_pressed 0");
@@ -53,7 +53,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M2_video_hides_the_menu_and_music_and_the_fade_image_fades()
+    public void video_hides_the_menu_and_music_and_the_fade_image_fades()
     {
         menu();
         run("click video_btn menu play_video");
@@ -67,7 +67,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M3_sound_and_music_toggles_swap_buttons_save_and_the_icons_follow()
+    public void sound_and_music_toggles_swap_buttons_save_and_the_icons_follow()
     {
         menu();
         run("click settings_btn menu setting_btn_pressed", "frames 1");
@@ -86,7 +86,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M4_sensitivity_is_saved_clamped_and_the_slider_snaps_to_it()
+    public void sensitivity_is_saved_clamped_and_the_slider_snaps_to_it()
     {
         menu();
         run("click settings_btn menu setting_btn_pressed",
@@ -100,7 +100,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M5_missions_and_levels_unlock_from_the_count()
+    public void missions_and_levels_unlock_from_the_count()
     {
         menu();
         PlayerPrefs.SetInt("levels_unlocked", 12);
@@ -112,7 +112,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M5_a_mission_below_the_count_shows_every_level_without_error()
+    public void a_mission_below_the_count_shows_every_level_without_error()
     {
         menu();
         PlayerPrefs.SetInt("levels_unlocked", 15);
@@ -122,7 +122,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M6_a_level_button_loads_scene_1_through_the_loading_panel_and_restart_reloads_it()
+    public void a_level_button_loads_scene_1_through_the_loading_panel_and_restart_reloads_it()
     {
         menu();
         run("click play_btn menu play_btn_presssed", "click mission_0 menu mission_btn_pressed 0",
@@ -145,7 +145,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M7_weapons_browse_wrap_buy_and_equip()
+    public void weapons_browse_wrap_buy_and_equip()
     {
         menu();
         run("click weapons_btn menu open_weapon_selection", "click prev_weapon_btn Weapon_Selection prev_weapon_btn_click");
@@ -169,7 +169,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M7_an_out_of_range_saved_weapon_falls_back_to_weapon_1()
+    public void an_out_of_range_saved_weapon_falls_back_to_weapon_1()
     {
         menu();
         game_data.Instance.set_ist_weapon_no(9);
@@ -180,7 +180,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M8_upgrade_screen_moves_rotates_and_buys_a_level()
+    public void upgrade_screen_moves_rotates_and_buys_a_level()
     {
         menu();
         run("click weapons_btn menu open_weapon_selection", "click upgrade_btn_1 Weapon_Selection upgrade_btn_pressed 1");
@@ -217,7 +217,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M8_weapon_2_upgrades_its_own_levels()
+    public void weapon_2_upgrades_its_own_levels()
     {
         menu();
         run("click weapons_btn menu open_weapon_selection", "click next_weapon_btn Weapon_Selection next_weapon_btn_click",
@@ -229,7 +229,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M8_a_refused_upgrade_closes_as_a_plain_visit()
+    public void a_refused_upgrade_closes_as_a_plain_visit()
     {
         menu();
         PlayerPrefs.SetInt("total_coins", 0);
@@ -243,7 +243,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M8_the_top_level_shows_upgraded_and_the_clip_blips_show_the_level()
+    public void the_top_level_shows_upgraded_and_the_clip_blips_show_the_level()
     {
         menu();
         PlayerPrefs.SetInt("weapon_1_zoom", 3);
@@ -256,7 +256,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M9_coin_store_labels_tabs_and_unpaid_purchases()
+    public void coin_store_labels_tabs_and_unpaid_purchases()
     {
         menu();
         run("click weapons_btn menu open_weapon_selection", "click next_weapon_btn Weapon_Selection next_weapon_btn_click",
@@ -279,7 +279,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M10_the_menu_tutorial_walks_its_prompts_and_saves_its_step()
+    public void the_menu_tutorial_walks_its_prompts_and_saves_its_step()
     {
         menu();
         Assert.True(tutorial_main_menu.is_tut_main_menu_running);
@@ -311,7 +311,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M11_links_open_their_addresses_and_share_hands_on_the_store_address()
+    public void links_open_their_addresses_and_share_hands_on_the_store_address()
     {
         menu();
         run("click rate_btn menu rate_us_btn_pressed", "click more_games_btn menu more_game_pressed",
@@ -321,7 +321,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M12_menu_extras_rotate_pick_show_prices_and_add_bought_coins()
+    public void menu_extras_rotate_pick_show_prices_and_add_bought_coins()
     {
         menu();
         run("click exit_btn menu exit");
@@ -346,7 +346,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M13_debug_gui_buttons_open_weapon_selection_unless_it_is_flagged()
+    public void debug_gui_buttons_open_weapon_selection_unless_it_is_flagged()
     {
         fresh();
         test_weapon_selection debug = null;
